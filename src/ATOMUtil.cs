@@ -1,0 +1,99 @@
+/*
+ * Checks a reward at the Apollo service and reports the result to the caller through a dialog or
+ * directly. CheckReward sends the FeliCa ID and JAN code with RequestYokinData; COMPLATE goes on
+ * to request the reward and shows a dialog whether it succeeds or fails, Information_Alert shows
+ * the service's message, accepted or disabled information calls back true with no dialog, and any
+ * other result shows the reward error. showDialog keeps the callback in a static field that the
+ * dialog's button handler invokes.
+ */
+using UnityEngine;
+using System;
+
+using ApolloReward;
+
+public class ATOMUtil : MonoBehaviour {
+
+	/// <summary>
+	/// Static, so a second dialog opened before the first is answered replaces the callback, and
+	/// the first dialog's button then calls the newer one.
+	/// </summary>
+	static Action<bool> ProcessFinishedAct = null;
+
+	public static void CheckReward( PanelCommonDialog dlg, Action<bool> callback )
+	{
+		AppMain.Instance.ApolloDirector.RequestYokinData ( 
+			ApolloFelica.GetFelicaID(), 
+			null,
+			ApolloJanCode.CheckJanCode(),
+			 null, null,
+			 delegate( DP_RESULT res, string msg ){
+				// Formatted before the switch so every error path shows the same text.
+				string rewardError = CommonUtil.Format ( CommonStrings.SV_ERR_REWARD );
+
+				Debug.Log ( "Finish.." );
+
+				switch( res )
+				{
+				case DP_RESULT.COMPLATE:
+					// Jan 報酬付与
+					// OK
+					AppMain.Instance.ApolloDirector.RequestReward (
+						null,
+						ApolloJanCode.CheckJanCode(),
+						null,
+						null,delegate( bool ret ){
+							if( !ret )
+							{
+								// Error - dlg ComfirmError dialog
+								showDialog( dlg, callback, rewardError );
+							}
+							else
+							{
+								showDialog( dlg, callback, null );
+							}
+						});
+					break;
+				case DP_RESULT.Information_Alert:
+					// OK + Information
+					showDialog( dlg, callback, msg );
+					break;
+				case DP_RESULT.Information_Accepted:
+				case DP_RESULT.Information_Disabled:
+					// 何も出さずにポップアップ
+					if( callback != null ){ callback( true ); }
+					break;
+				default:	// Error NG
+					// dlg ComfirmError dialog
+					showDialog( dlg, callback, rewardError );
+					break;
+				}
+			 } );
+	}
+	
+	private static void showDialog( PanelCommonDialog dlg, Action<bool> callback, string msg )
+	{
+		// A null or empty message falls back to the SV_ERR_REWARD text.
+		if( msg == null || msg.Length == 0 ) { msg = CommonUtil.Format ( CommonStrings.SV_ERR_REWARD ); }
+
+		Debug.Log ( "Msg:" + msg );
+
+		ProcessFinishedAct = callback;
+		
+		// Two-button dialog; the bool passed to the handler tells which button was pressed.
+		dlg.show ( PanelCommonDialog.EImageType.TRANSFER_INFO_ALERT, 
+			msg, 
+			"", 
+			PanelCommonDialog.EWindowType.TWO )
+		.setUIEvent( delegate(bool b) {
+			// The dialog is unloaded before the callback runs.
+			dlg.unload ();
+			dlg = null;
+			
+			// ポップアップ実行
+			if( ProcessFinishedAct != null )
+			{
+				ProcessFinishedAct( b );
+			}
+		});
+	}
+}

@@ -1,0 +1,6 @@
+public enum BattleResult
+{
+	LOSE,
+	WIN,
+	TIMEUP
+}

@@ -1,0 +1,5 @@
+public enum ButtonActivateState
+{
+	nonActivate,
+	activate
+}

@@ -1,0 +1,5 @@
+public enum CardFlag
+{
+	Normal,
+	Encount
+}

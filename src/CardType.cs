@@ -1,0 +1,7 @@
+public enum CardType
+{
+	Chara,
+	WeaponEvolve,
+	WeaponReinforce,
+	CharaReinforce
+}

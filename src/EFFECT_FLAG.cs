@@ -1,0 +1,8 @@
+public enum EFFECT_FLAG
+{
+	FIRE,
+	ICE,
+	POISON,
+	SLOW,
+	BLIND
+}

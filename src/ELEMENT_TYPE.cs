@@ -1,0 +1,9 @@
+public enum ELEMENT_TYPE
+{
+	BLUE,
+	GREEN,
+	PURPLE,
+	RED,
+	YELLOW,
+	MAX
+}

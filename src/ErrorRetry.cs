@@ -1,0 +1,7 @@
+public enum ErrorRetry
+{
+	Infinite = -1,
+	Never,
+	Normal = 3,
+	Long = 10
+}

@@ -1,0 +1,6 @@
+public enum FRIENDREQ_MODE
+{
+	ENCOUNT,
+	SEARCH,
+	INVITE
+}

@@ -1,0 +1,7 @@
+public enum FRIEND_OPERATION
+{
+	ACCEPT,
+	RELEASE,
+	OFFER,
+	REMOVE_OFFER
+}

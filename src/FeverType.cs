@@ -1,0 +1,6 @@
+public enum FeverType
+{
+	None,
+	Fever,
+	GreatFever
+}

@@ -1,0 +1,9 @@
+public enum GACHAMODE
+{
+	NORMAL,
+	STONE,
+	PREMIUM,
+	TUTORIAL_1,
+	TUTORIAL_2,
+	TUTORIAL_3
+}

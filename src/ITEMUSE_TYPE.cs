@@ -1,0 +1,6 @@
+public enum ITEMUSE_TYPE
+{
+	USE_STONE,
+	USE_ITEM,
+	USER_FREE_REFILL
+}

@@ -1,0 +1,9 @@
+public enum JOB_TYPE
+{
+	WARRIOR,
+	ARCHERY,
+	WIZARD,
+	HEALER,
+	SHIELD,
+	MAX
+}

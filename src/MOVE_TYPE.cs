@@ -1,0 +1,13 @@
+public enum MOVE_TYPE
+{
+	NONE,
+	WALK,
+	AROUND,
+	STOP,
+	WRAP,
+	AVOID,
+	WEAK,
+	GUARD,
+	BOSS,
+	MAX
+}

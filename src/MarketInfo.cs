@@ -1,0 +1,6 @@
+public enum MarketInfo
+{
+	market_idle,
+	market_shanda,
+	market_max
+}

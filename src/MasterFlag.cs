@@ -1,0 +1,5 @@
+public enum MasterFlag
+{
+	DisableBase = 1,
+	DisableMaterial
+}

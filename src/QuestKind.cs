@@ -1,0 +1,5 @@
+public enum QuestKind
+{
+	Place,
+	Route
+}

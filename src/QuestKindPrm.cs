@@ -1,0 +1,6 @@
+public enum QuestKindPrm
+{
+	Drama,
+	Free,
+	Battle
+}

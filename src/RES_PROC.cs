@@ -1,0 +1,7 @@
+public enum RES_PROC
+{
+	REPLACE,
+	OVERRIDE,
+	APPEND,
+	REMOVE
+}

@@ -1,0 +1,7 @@
+public enum RouteStepType
+{
+	None = -1,
+	Chapter,
+	Battle,
+	Treasure
+}

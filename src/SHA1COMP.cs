@@ -1,0 +1,6 @@
+public enum SHA1COMP
+{
+	SUM_OK,
+	SUM_ERROR,
+	NOT_INLIST
+}

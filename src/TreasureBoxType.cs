@@ -1,0 +1,7 @@
+public enum TreasureBoxType
+{
+	box,
+	stone,
+	card,
+	event_point
+}

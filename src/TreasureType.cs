@@ -1,0 +1,8 @@
+public enum TreasureType
+{
+	None,
+	Normal,
+	Silver,
+	Gold,
+	Max
+}

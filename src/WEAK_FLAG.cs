@@ -1,0 +1,5 @@
+public enum WEAK_FLAG
+{
+	FIRE,
+	ICE
+}

@@ -1,0 +1,11 @@
+using System;
+
+public class WeakReferenceGeneric<T> : WeakReference
+{
+	public new virtual T Target
+	{
+		set
+		{
+		}
+	}
+}

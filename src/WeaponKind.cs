@@ -1,0 +1,9 @@
+public enum WeaponKind
+{
+	SWORD,
+	AXE,
+	MACE,
+	BOW,
+	EVIL,
+	HOLY
+}

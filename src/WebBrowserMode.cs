@@ -1,0 +1,5 @@
+public enum WebBrowserMode
+{
+	web_external,
+	web_internal
+}

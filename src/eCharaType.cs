@@ -1,0 +1,7 @@
+public enum eCharaType
+{
+	PLAYER,
+	ENEMY,
+	ALL,
+	MAX = 2
+}

@@ -1,0 +1,10 @@
+public enum eDamageType
+{
+	Normal,
+	Skill,
+	Critical,
+	Guard,
+	Counter,
+	Force,
+	Miss
+}

@@ -1,0 +1,7 @@
+public enum eDebugLogLevel
+{
+	Default,
+	Web,
+	Noah,
+	Verbose
+}

@@ -1,0 +1,7 @@
+public enum eEnemyAppear
+{
+	kApFixed,
+	kApWave,
+	kApNewWave,
+	kApNewWaveBoss
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class exAppearRight : baseBehavior
+{
+	private float _appearTime;
+
+	private float _appearTimeMax;
+}
