@@ -7,7 +7,6 @@ using ConnectUtility;
 #elif UNITY_ANDROID
 using los;
 #endif
-using MastData;
 
 public class ApolloUtil
 {

@@ -2,10 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using CodeStage.AntiCheat.ObscuredTypes;
 using Ionic.Zip;
 
-using DarkTonic.MasterAudio;
+using Language = UTLanguageType;
 
 #if NEED_FURL2_TEST
 using FalconUnity;

@@ -39,6 +39,7 @@ public class BgmPlayer : MonoBehaviour
 	/// BGMのVolume計算に使用するUserのBGMVolumeをセットする
 	/// </summary>
 	public void SetUserBGMVolume( float vol ) { _userBGMVolume = vol; }
+	public float Volume { get { return _currentVolume; } }
 	
 	/// <summary>
 	/// マナーモードフラグ

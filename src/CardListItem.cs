@@ -11,6 +11,12 @@ public partial class CardListItem : MonoBehaviour
 				Max
 		}
 
+		public enum PartyType
+		{
+				Main_Player,
+				Other
+		}
+
 		public GameObject _nullItemRoot;
 		public UITexture _spriteCard;
 		public UISprite _cardFrameTop;
@@ -53,7 +59,7 @@ public partial class CardListItem : MonoBehaviour
 		private readonly float _normalCardPosY = 192.2f;
 		private readonly float _sellDataPosY = -24f;
 		private readonly float _sellCardItemPosY = 203.2f;
-		private readonly string[] _txtTag = new string[(int)PartyManager.CharacterType.Max] { "MAIN", "SUB1", "SUB2" };
+		private readonly string[] _txtTag = new string[] { "MAIN", "SUB1", "SUB2" };
 		private readonly string _lockIconLock = "proof_lock_ico.png__GUI__card_list__card_list_prefab";
 		private readonly string _lockIconUnLock = "proof_unlock_ico.png__GUI__card_list__card_list_prefab";
 
@@ -73,6 +79,9 @@ public partial class CardListItem : MonoBehaviour
 		private float _scrollBorderLeft;
 		private float _scrollBorderRight;
 
+		public bool Locked { get; set; }
+		public PartyManager.MemberData memberData { get { return _memData; } }
+
 		void Awake ()
 		{
 		}
@@ -90,6 +99,35 @@ public partial class CardListItem : MonoBehaviour
 				SetRarity (_memData.rarity);
 
 				_growthGage.fillAmount = _memData.hpRate / 100f;
+		}
+
+		// パーティリスト用
+		public void Initialize (PanelPartyList owner, CardResourceManager manager, int posIdx, PartyType type)
+		{
+				_resourceManager = manager;
+				_myTrans = transform;
+				_listPanel = owner.gameObject;
+				_spriteCard.mainTexture = _resourceManager.DummyCardTexture;
+				SetPartyTag (PartyManager.CharacterType.Party, posIdx, type == PartyType.Main_Player);
+		}
+
+		// セーブデータからスロットのカードを作る
+		public void CreateCardInfoWithSave (PartyManager.CharacterType type, int setsort)
+		{
+				var card = SaveDataManager.SaveData.Character.Cards.Find (c => setsort != -1 && c.setsort == setsort);
+				if (card == null) {
+						HideItem ();
+						return;
+				}
+				_memData = new PartyManager.MemberData (new CardInfo (card), type);
+				EnableItem ();
+				SetRarity (_memData.rarity);
+				_growthGage.fillAmount = _memData.hpRate / 100f;
+		}
+
+		public void ToggleMainCard (bool isMain)
+		{
+				SetSelectArrow (isMain, SwitchArrowType.Leader);
 		}
 
 		public void SetScrollBorder (float left, float right)

@@ -9,6 +9,14 @@ public class CardResourceManager : MonoBehaviour
 		private Texture2D _dummyTanzTex;
 		private Texture2D _dummyIconTex;
 
+		public Texture2D DummyCardTexture {
+				get {
+						if (_dummyTanzTex == null)
+								_dummyTanzTex = Resources.Load<Texture2D> (ResourceName.DUMMY_CARD_TEXTURE);
+						return _dummyTanzTex;
+				}
+		}
+
 		void Awake ()
 		{
 		}

@@ -202,6 +202,13 @@ public partial class CharaInfo : MonoBehaviour
 	{
 		UpdateCharacterModelRotation();
 	}
+
+	// 回転中はキャラモデルを回す
+	private void UpdateCharacterModelRotation()
+	{
+		if ( !_rotateCharacter || _charaModel == null ) return;
+		_charaModel.transform.Rotate( 0, _rotAngle * _rotDirection * Time.deltaTime, 0 );
+	}
 	
 	private void PlayTweens(bool forward)
 	{

@@ -152,5 +152,11 @@ public enum DP_RESULT
 	SND_CLOSE_LOGIN = -100,
 	SND_OK = 0,
 	SND_NOT_ALLOW_ENTER = 1,
-	SND_NOTICE
+	SND_NOTICE,
+	NORMAL = 2000,
+	MAINTENANCE,
+	COMPLATE,
+	Information_Alert,
+	Information_Accepted,
+	Information_Disabled
 }

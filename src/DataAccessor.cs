@@ -7,12 +7,6 @@ using System.Threading;
 
 using Ionic.Zip;
 
-using CodeStage.AntiCheat.ObscuredTypes;
-
-using SpicyPixel;
-
-using DarkTonic.MasterAudio;
-
 //石の課金処理のために追加
 using CheckAieShopInfo = DataTable.CheckAieShopInfo;
 
@@ -348,5 +342,18 @@ public partial class DataAccessor : MonoBehaviour
 
 	public void RemovalFriendsOffer(System.Action<DP_RESULT> resultCB)
 	{
+	}
+
+	//URLを端末のブラウザで開き、開いたURLを返す
+	public static void OpenURL(string url, System.Action<string> callback)
+	{
+		Application.OpenURL(url);
+		if (callback != null) callback(url);
+	}
+
+	//サーバーの状態確認. true ならクライアントは止まる(メンテナンス中)
+	public static bool checkServer()
+	{
+		return GameServer.Maintenance;
 	}
 }

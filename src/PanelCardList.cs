@@ -193,6 +193,12 @@ public class PanelCardList : MonoBehaviour
 	{
 	}
 
+	// ロック状態をカードに保存
+	public void ChangeLockedState( CardListItem listItem, bool locked )
+	{
+		listItem.memberData._cardInfo.isLocked = locked;
+	}
+
 	public void OnCardTap( CardListItem listItem )
 	{
 	}

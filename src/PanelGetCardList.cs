@@ -37,6 +37,18 @@ public class PanelGetCardList : MonoBehaviour
 	{
 	}
 
+	// 表示中のカードのリストアイテムを破棄
+	public void destroyDifferList( CardInfo info )
+	{
+		foreach( CardListItem item in GetComponentsInChildren<CardListItem>( true ) )
+		{
+			if( item.memberData != null && item.memberData._cardInfo == info )
+			{
+				Destroy( item.gameObject );
+			}
+		}
+	}
+
 	/************************************************
 	* event methods
 	************************************************/

@@ -154,14 +154,14 @@ public partial class PanelOption : MonoBehaviour
 						SystemUI.LoadingWindow.BringIn();
 					}
 				}
-				SetCommonDialog(Localization.Get("NicknameChange_Success"));
+				SystemUI.ShowCommonDialog(Localization.Get("NicknameChange_Success"), null).SetCallback(delegate(bool ok) { _btnChangeName.isEnabled = true; });
 				PlayerUtil.UpdateRecommendPlayers(false);
 				break;
 			default:
 				SetNameErrorDialog(false);
 				break;
 			}
-		}, needFlags, idList);
+		}, userList, needFlags, idList);
 		
 		if (!ret) {
 			// リクエストIDの発行に失敗
@@ -534,7 +534,7 @@ public partial class PanelOption : MonoBehaviour
 				GameSection.SetEventData( _panelSoundSetting.SaveSetting );
 				return;
 			case OptionType.NameChange:
-				if(_inputHeroName.selected == true && _inputHeroName.value == null)
+				if(_inputHeroName.selected == true && string.IsNullOrEmpty(_inputHeroName.value))
 				{
 					SetNameErrorDialog(true);
 				}

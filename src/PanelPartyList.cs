@@ -69,6 +69,7 @@ public class PanelPartyList :MonoBehaviour {
 	
 	public void CreatePartyList( int partyIdx )
 	{
+		_curPartyIdx = partyIdx;
 		int[] mainIdx = PartyUtil.GetDefaultPartySetting(partyIdx);
 		int[] subIdx = PartyUtil.GetDefaultSubPartySetting(partyIdx);
 		if(partyIdx >= MasterDataTable.PARTY_MAX)

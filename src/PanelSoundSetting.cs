@@ -52,6 +52,12 @@ public class PanelSoundSetting : MonoBehaviour {
 	void Start () {
 	}
 	
+	// ページが表示されたら設定の保存を受け付ける
+	void OnEnable()
+	{
+		_bInit = true;
+	}
+	
 	void OnDisable()
 	{
 	}

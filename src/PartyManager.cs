@@ -13,6 +13,7 @@ public partial class PartyManager
 		Compose_Base,			// 合成画面の進化合成対象リスト
 		Compose_Resource,		// 合成画面の強化合成対象リスト
 		Selling,				// 売却画面のリスト
+		PositionModify,			// 並び替え画面のリスト
 		Max,
 	};
 	public enum CharacterType : int	// 種類
@@ -187,6 +188,10 @@ public partial class PartyManager
 			_type = type;
 			_composeType = composeType;
 		}
+		public int rarity { get { return _cardInfo.cardData.rarity; } }
+		public int hpRate { get { return _cardInfo.cardData.hpRate; } }
+		public bool IsLocked { get { return _cardInfo.isLocked; } }
+		public long dbID { get { return _cardInfo.cardData.id; } }
 	}
 	#endregion
 

@@ -9,5 +9,7 @@ public enum QuestType
 	Sub,
 	Event,
 	EventSub = 7,
-	Max = 7
+	Max = 7,
+	STORY,
+	EVENT
 }

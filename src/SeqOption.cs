@@ -42,6 +42,8 @@ public class SeqOption : MonoBehaviour
 		private static PanelScenario.ScenarioType _clearedScenario = PanelScenario.ScenarioType.None;
 		
 		private static PanelScenario.ScenarioType _skipScenario = PanelScenario.ScenarioType.None;
+		// Top から初期シーンへ移るときに立てる
+		public static bool EffectingInitialScenario;
 		
 
 		void Awake ()
@@ -442,7 +444,7 @@ public class SeqOption : MonoBehaviour
 			System.Action<bool> action = delegate(bool res) {
 				if (res) {
 					SeqOption._skipScenario = PanelScenario.ScenarioType.None;
-					pjUtil.TransitionToMap (MapType.MAINSTORY, 0, 0);	//	mapType, areaId, townId
+					pjUtil.TransitionToMap (SeqMap.MapType.MAINSTORY, 0, 0);	//	mapType, areaId, townId
 				}
 			};
 

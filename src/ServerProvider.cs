@@ -13,8 +13,7 @@ using System.Security.Cryptography;
 using System;
 using System.Xml.Serialization;
 using MiniJSON;
-using MastData;
-using MasterDataTable;
+using static MasterDataTable;
 using System.Net; // ファイル受け取り
 
 //----------------------
@@ -97,6 +96,7 @@ public class ServerProvider : MonoBehaviour
 		// Environment.TickCount counts milliseconds since system start as an int and wraps after
 		// about 24.9 days.
 		_lastLoginTime = Environment.TickCount;
+		DownloadList = new List<DownloadInfo>();
 
 		//末尾のスラッシュを取り除く
 		Xdebug += ", #--ServerProvider_strContentsRoot:" + strContentsRoot + "#";

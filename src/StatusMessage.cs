@@ -48,6 +48,7 @@ public class StatusMessage : MonoBehaviour
 
 	void Awake()
 	{
+		_myAnim = GetComponent<Animation>();
 	}
 
 

@@ -174,6 +174,21 @@ public class SystemWindow : MonoBehaviour
 			_onShow = false;
 		}
 	}
+	//呼び出し元から閉じる(表示中なら閉じ、待機中なら取り除く)
+	public static void Close( Action<bool> callback )
+	{
+		for( int i = _windowList == null ? 0 : _windowList.Count; i > 0; i-- )
+		{
+			WindowElement elem = (WindowElement)_windowList.Dequeue();
+			if( elem.callback != callback )
+				_windowList.Enqueue( elem );
+		}
+		foreach( SystemWindow win in AppMain.Instance.PanelManager.GetComponentsInChildren<SystemWindow>() )
+		{
+			if( win._callback == callback )
+				win._tweenPanel.PlayReverse();
+		}
+	}
 	void ShowErrorWindow( WindowElement elem )
 	{
 		_callback = elem.callback;

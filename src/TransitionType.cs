@@ -2,5 +2,8 @@ public enum TransitionType
 {
 	None,
 	Fade,
-	FadeWait
+	FadeWait,
+	Normal,
+	Forced,
+	Quick
 }

@@ -1,7 +1,7 @@
 public enum eCharaType
 {
 	PLAYER,
-	ENEMY,
+	Enemy,
 	ALL,
 	MAX = 2
 }

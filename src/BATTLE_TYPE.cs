@@ -1,0 +1,4 @@
+// キャラの戦い方
+public enum BATTLE_TYPE
+{
+}

@@ -1,0 +1,4 @@
+// バナーの情報
+public class BannerInfo
+{
+}

@@ -1,0 +1,4 @@
+// バトル中のキャラのパラメーター
+public class BattleParam
+{
+}

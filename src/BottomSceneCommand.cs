@@ -1,0 +1,6 @@
+// 初期シーンからボトムシーンへの指示
+public enum BottomSceneCommand
+{
+	None,
+	to_nebula_member,
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public static class CardRarityEffectExtension
+{
+	// effectObjをparentの下に置き、レアリティエフェクトにする
+	public static CardRarityEffect createRarityEffect( this GameObject parent, ref GameObject effectObj, GachaResultParams.RareType type )
+	{
+		effectObj.name = "RarityEffect_" + type;
+		effectObj.transform.parent = parent.transform;
+		CardRarityEffect effect = effectObj.AddComponent<CardRarityEffect>();
+		effect.rareType = type;
+		return effect;
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// キャラクターの行動
+public class CharaBehavior : MonoBehaviour
+{
+}

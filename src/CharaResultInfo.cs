@@ -1,0 +1,4 @@
+// キャラごとの戦闘結果.
+public class CharaResultInfo
+{
+}

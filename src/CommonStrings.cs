@@ -1,0 +1,6 @@
+// 共通の表示文字列.
+public static class CommonStrings
+{
+	//報酬付与エラー
+	public const string SV_ERR_REWARD = "報酬を受け取れませんでした。\nしばらくしてから再度お試しください。";
+}

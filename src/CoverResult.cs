@@ -1,0 +1,4 @@
+// イベントの表紙の結果
+public class CoverResult
+{
+}

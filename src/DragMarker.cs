@@ -1,0 +1,9 @@
+using UnityEngine;
+
+// キャラの顔のドラッグ操作
+public class DragMarker : MonoBehaviour
+{
+	public enum eFaceFlickCommand
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// 敵の管理
+public class EnemyManager : MonoBehaviour
+{
+}

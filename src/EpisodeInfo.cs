@@ -1,0 +1,4 @@
+// シナリオのエピソード情報
+public class EpisodeInfo
+{
+}

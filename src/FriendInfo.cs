@@ -1,0 +1,4 @@
+// フレンドの情報
+public class FriendInfo
+{
+}

@@ -1,0 +1,10 @@
+public class GachaResultParams
+{
+	public enum RareType
+	{
+		N,
+		R,
+		SR,
+		SSR,
+	}
+}

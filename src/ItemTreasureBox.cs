@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// リザルトの宝箱
+public class ItemTreasureBox : MonoBehaviour
+{
+}

@@ -1,0 +1,23 @@
+using System.IO;
+using UnityEngine;
+
+// ログ([LMC]:a:b:c:d)で受け取ったマスター情報を端末内(persistentDataPath)に残すキャッシュ.
+public class LocalMasterCache
+{
+	private static LocalMasterCache _instance;
+
+	public static LocalMasterCache Instance
+	{
+		get
+		{
+			if( _instance == null )
+				_instance = new LocalMasterCache();
+			return _instance;
+		}
+	}
+
+	public void Append( string table, string key, string column, string value )
+	{
+		File.AppendAllText( Application.persistentDataPath + "/LocalMasterCache.txt", table + ":" + key + ":" + column + ":" + value + "\n" );
+	}
+}

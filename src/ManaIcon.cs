@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// マナゲージのマナアイコン
+public class ManaIcon : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// マップで使うテクスチャの管理
+public class MapTextureManager : MonoBehaviour
+{
+}

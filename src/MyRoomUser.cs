@@ -1,0 +1,6 @@
+// マイルームで送るユーザー
+public class MyRoomUser
+{
+	public User user;
+	public bool need_user_flag;
+}

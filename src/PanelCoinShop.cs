@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// コンティニュー時のコインショップ
+public class PanelCoinShop : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// キャラのレベルアップ表示
+public class PanelLvUpChara : MonoBehaviour
+{
+}

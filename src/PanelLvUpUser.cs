@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// ユーザーのレベルアップ表示
+public class PanelLvUpUser : MonoBehaviour
+{
+}

@@ -1,0 +1,4 @@
+// サーバーに送るパーティ編成.
+public class PartyForm
+{
+}

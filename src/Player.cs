@@ -1,0 +1,5 @@
+// 他のプレイヤー
+public class Player
+{
+	public int id;
+}

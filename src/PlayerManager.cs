@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// 味方キャラの管理
+public class PlayerManager : MonoBehaviour
+{
+}

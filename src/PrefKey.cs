@@ -1,0 +1,5 @@
+// 保存データのキー
+public static class PrefKey
+{
+	public const string NebulaCodeReson = "NebulaCodeReson";
+}

@@ -1,0 +1,4 @@
+// クエストの概要
+public class QuestDigest
+{
+}

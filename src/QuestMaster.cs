@@ -1,0 +1,4 @@
+// クエストのマスターデータ(デバッグ用).
+public class QuestMaster
+{
+}

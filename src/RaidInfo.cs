@@ -1,0 +1,4 @@
+// レイドボスの情報
+public class RaidInfo
+{
+}

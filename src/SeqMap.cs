@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// マップシーン
+public class SeqMap : MonoBehaviour
+{
+	public enum MapType
+	{
+		MAINSTORY,
+	}
+}

@@ -1,0 +1,4 @@
+// 石ショップの商品情報.
+public class StoneShopInfo
+{
+}

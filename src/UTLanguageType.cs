@@ -1,0 +1,8 @@
+public enum UTLanguageType
+{
+	Japanese,
+	English,
+	Korean,
+	TraditionalChinese,
+	SimplifiedChinese
+}

@@ -1,0 +1,6 @@
+// Webページ(リモートURLからのパス)
+public static class WEB_LINK
+{
+	public const string GALVITIA = "official/";
+	public const string CREDIT = "credit/";
+}

@@ -1,0 +1,4 @@
+// 行動モードの基底
+public class baseBehavior
+{
+}

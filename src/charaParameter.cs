@@ -1,0 +1,7 @@
+namespace SkillParameter
+{
+	// キャラクターのパラメータ.
+	public class charaParameter
+	{
+	}
+}

@@ -1,0 +1,4 @@
+// 戦闘で得たもの(battleResult の結果).
+public class daBattleEarning
+{
+}

@@ -1,0 +1,4 @@
+// ドラマ(シナリオ)のデータ.
+public class daDrama
+{
+}

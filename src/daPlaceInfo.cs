@@ -1,0 +1,4 @@
+// 場所の情報
+public class daPlaceInfo
+{
+}

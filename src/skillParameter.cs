@@ -1,0 +1,8 @@
+public class skillParameter
+{
+	public enum eSkillFilterType
+	{
+	}
+
+	public string Name = "";
+}

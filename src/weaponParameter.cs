@@ -1,0 +1,6 @@
+namespace PartyParameter
+{
+	public class weaponParameter
+	{
+	}
+}

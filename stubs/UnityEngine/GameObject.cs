@@ -1,0 +1,188 @@
+// Stand-in for the Unity engine: GameObject, Component, Behaviour
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> comps = new List<Component>();
+		internal bool scene, keep, active = true;
+		public int layer;
+		public string tag = "Untagged";
+		public Transform transform { get; }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, true) { }
+		public GameObject(string name, params Type[] components) : this(name) { foreach (var t in components) AddComponent(t); }
+		internal GameObject(string name, bool inScene)
+		{
+			this.name = name;
+			transform = new Transform { go = this };
+			comps.Add(transform);
+			scene = inScene;
+			if (scene) EngineHost.objects.Add(this);
+		}
+
+		public bool activeSelf { get { return active; } }
+		public bool activeInHierarchy { get { return !destroyed && active && (transform.p is null || transform.p.go.activeInHierarchy); } }
+		internal bool Live { get { return scene && activeInHierarchy; } }
+		public void SetActive(bool value)
+		{
+			if (value == active) return;
+			bool was = Live;
+			active = value;
+			if (was != Live) Propagate(!was);
+		}
+		public bool CompareTag(string t) { return tag == t; }
+
+		// Awake/OnEnable or OnDisable through the part of the hierarchy whose state changed.
+		internal void Propagate(bool on)
+		{
+			foreach (var c in comps.ToArray())
+			{
+				if (Live != on) return;
+				if (!c.destroyed) { if (on) c.Activate(); else c.Deactivate(); }
+			}
+			foreach (var t in transform.kids.ToArray()) if (t.go.Live == on && t.go.active) t.go.Propagate(on);
+		}
+		internal void Register()
+		{
+			scene = true;
+			EngineHost.objects.Add(this);
+			foreach (var t in transform.kids) t.go.Register();
+		}
+		internal void Kill()
+		{
+			bool was = Live;
+			active = false;
+			if (was) Propagate(false);
+			transform.p?.kids.Remove(transform);
+			Bury();
+		}
+		void Bury()
+		{
+			foreach (var c in comps.ToArray()) { c.Dying(); c.destroyed = true; }
+			foreach (var t in transform.kids.ToArray()) t.go.Bury();
+			destroyed = true;
+			EngineHost.objects.Remove(this);
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type t)
+		{
+			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (var q in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+					if (q != null && GetComponent(q) == null) AddComponent(q);
+			var c = (Component)Activator.CreateInstance(t, true);
+			c.go = this;
+			Defaults(c);
+			comps.Add(c);
+			if (Live) c.Activate();
+			return c;
+		}
+		public T GetComponent<T>() { foreach (var c in comps) if (c is T x) return x; return default; }
+		public Component GetComponent(Type t) { return comps.FirstOrDefault(t.IsInstanceOfType); }
+		public Component GetComponent(string type) { return comps.FirstOrDefault(c => c.GetType().Name == type); }
+		public T[] GetComponents<T>() { return comps.OfType<T>().ToArray(); }
+		public Component[] GetComponents(Type t) { return comps.Where(t.IsInstanceOfType).ToArray(); }
+		public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { var l = new List<T>(); Collect(l, includeInactive); return l.ToArray(); }
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); Collect(result, includeInactive); }
+		void Collect<T>(List<T> l, bool all)
+		{
+			if (!all && !activeInHierarchy) return;
+			l.AddRange(comps.OfType<T>());
+			foreach (var t in transform.kids) t.go.Collect(l, all);
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (var t = transform; t is not null; t = t.p) if (t.go.activeInHierarchy && t.go.GetComponent<T>() is T x) return x;
+			return default;
+		}
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			if (!Msg.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool hit = false;
+			foreach (var t in Tree(transform)) hit |= Msg.Send(t.go, methodName, value);
+			if (!hit && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+		static IEnumerable<Transform> Tree(Transform t) { return new[] { t }.Concat(t.kids.ToArray().SelectMany(Tree)); }
+
+		// Among live active objects, by name or by path ("A/B/C", "/Root/B").
+		public static GameObject Find(string name)
+		{
+			var p = name.Split('/');
+			foreach (var g in EngineHost.objects)
+			{
+				if (!g.activeInHierarchy) continue;
+				var t = g.transform;
+				int i = p.Length - 1;
+				for (; i >= 0 && p[i] != "" && t is not null && t.go.name == p[i]; i--) t = t.p;
+				if (i < 0 || p[i] == "" && i == 0 && t is null) return g;
+			}
+			return null;
+		}
+	}
+
+	public class Component : Object
+	{
+		internal GameObject go;
+		public GameObject gameObject { get { return go; } }
+		public Transform transform { get { return go.transform; } }
+		public override string name { get { return go.name; } set { go.name = value; } }
+		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public bool CompareTag(string t) { return go.tag == t; }
+		internal virtual void Activate() { }
+		internal virtual void Deactivate() { }
+		internal virtual void Dying() { }
+
+		public T GetComponent<T>() { return go.GetComponent<T>(); }
+		public Component GetComponent(Type t) { return go.GetComponent(t); }
+		public Component GetComponent(string type) { return go.GetComponent(type); }
+		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+		public Component[] GetComponents(Type t) { return go.GetComponents(t); }
+		public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { go.GetComponentsInChildren(includeInactive, result); }
+		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
+		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, value, options); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
+	}
+
+	public class Behaviour : Component
+	{
+		internal bool _enabled = true, awoken, live;
+		public bool enabled
+		{
+			get { return _enabled; }
+			set
+			{
+				if (_enabled == value) return;
+				_enabled = value;
+				if (!awoken || !go.Live) return;
+				if (value) Enable(); else Disable();
+			}
+		}
+		public bool isActiveAndEnabled { get { return _enabled && go.activeInHierarchy; } }
+		internal override void Activate()
+		{
+			if (!awoken) { awoken = true; Wake(); }
+			if (_enabled && !live && go.Live) Enable();
+		}
+		internal override void Deactivate() { if (live) Disable(); }
+		internal virtual void Wake() { }
+		internal virtual void Enable() { live = true; }
+		internal virtual void Disable() { live = false; }
+		internal virtual void Tick() { }
+	}
+}

@@ -1,0 +1,79 @@
+// Stand-in for the Unity engine: Transform (hierarchy, local and world position, rotation, scale)
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Transform : Component, IEnumerable
+	{
+		internal Transform p;
+		internal readonly List<Transform> kids = new List<Transform>();
+		public Vector3 localPosition { get; set; }
+		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		public Vector3 localScale { get; set; } = Vector3.one;
+
+		public Transform parent { get { return p; } set { SetParent(value); } }
+		public void SetParent(Transform parent, bool worldPositionStays = true)
+		{
+			if (ReferenceEquals(parent, p)) return;
+			Vector3 wp = position, ws = lossyScale;
+			Quaternion wr = rotation;
+			bool was = go.Live;
+			p?.kids.Remove(this);
+			p = parent;
+			p?.kids.Add(this);
+			if (worldPositionStays)
+			{
+				position = wp;
+				rotation = wr;
+				localScale = p is null ? ws : Vector3.Scale(ws, new Vector3(1f / p.lossyScale.x, 1f / p.lossyScale.y, 1f / p.lossyScale.z));
+			}
+			if (was != go.Live) go.Propagate(!was);
+		}
+		public Vector3 position
+		{
+			get { return p is null ? localPosition : p.TransformPoint(localPosition); }
+			set { localPosition = p is null ? value : p.InverseTransformPoint(value); }
+		}
+		public Quaternion rotation
+		{
+			get { return p is null ? localRotation : p.rotation * localRotation; }
+			set { localRotation = p is null ? value : Quaternion.Inverse(p.rotation) * value; }
+		}
+		public Vector3 lossyScale { get { return p is null ? localScale : Vector3.Scale(p.lossyScale, localScale); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 TransformPoint(Vector3 v)
+		{
+			v = localPosition + localRotation * Vector3.Scale(localScale, v);
+			return p is null ? v : p.TransformPoint(v);
+		}
+		public Vector3 InverseTransformPoint(Vector3 v)
+		{
+			v = Quaternion.Inverse(localRotation) * ((p is null ? v : p.InverseTransformPoint(v)) - localPosition);
+			return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
+		}
+		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+		{
+			if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.Euler(eulers);
+			else rotation = Quaternion.Euler(eulers) * rotation;
+		}
+		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) { Rotate(new Vector3(x, y, z), relativeTo); }
+
+		public Transform root { get { var t = this; while (t.p is not null) t = t.p; return t; } }
+		public int childCount { get { return kids.Count; } }
+		public int GetChildCount() { return kids.Count; }
+		public Transform GetChild(int index) { return kids[index]; }
+		public Transform FindChild(string name) { return Find(name); }
+		public Transform Find(string name)
+		{
+			var t = this;
+			foreach (var s in name.Split('/'))
+				if ((t = t.kids.Find(k => k.go.name == s)) is null) return null;
+			return t;
+		}
+		public bool IsChildOf(Transform parent) { for (var t = this; t is not null; t = t.p) if (ReferenceEquals(t, parent)) return true; return false; }
+		public void DetachChildren() { foreach (var t in kids.ToArray()) t.SetParent(null); }
+		public IEnumerator GetEnumerator() { return kids.ToArray().GetEnumerator(); }
+	}
+}
