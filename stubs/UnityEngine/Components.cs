@@ -6,15 +6,12 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public bool orthographic;
-		public float orthographicSize = 5f, fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth;
-		public int cullingMask = -1;
-		public Color backgroundColor = Color.black;
+		public float orthographicSize = 5f, fieldOfView = 60f, nearClipPlane = 0.3f;
 		// The first enabled camera tagged "MainCamera".
-		public static Camera main { get { return EngineHost.objects.Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.live); } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
-		public float aspect { get { return (float)pixelWidth / pixelHeight; } }
-		float Half(float z) { return orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); }
+		public static Camera main => EngineHost.objects.Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.live);
+		public int pixelWidth => Screen.width;
+		public int pixelHeight => Screen.height;
+		float Half(float z) => orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
 			float h = Half(p.z), s = pixelHeight * 0.5f;
@@ -26,16 +23,13 @@ namespace UnityEngine
 			float h = Half(l.z), s = pixelHeight * 0.5f;
 			return new Vector3(l.x / h * s + pixelWidth * 0.5f, l.y / h * s + s, l.z);
 		}
-		public Ray ScreenPointToRay(Vector3 p)
-		{
-			return orthographic ? new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), transform.rotation * Vector3.forward)
-				: new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1f)) - transform.position);
-		}
+		public Ray ScreenPointToRay(Vector3 p) => orthographic ? new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), transform.rotation * Vector3.forward)
+			: new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1f)) - transform.position);
 	}
 
-	public class Collider : Behaviour { public bool isTrigger; }
+	public class Collider : Behaviour { }
 	public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
-	public class Collider2D : Behaviour { public bool isTrigger; }
+	public class Collider2D : Behaviour { }
 
 	public class Renderer : Behaviour
 	{
@@ -79,14 +73,14 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
-		public TextAsset(string text) { this.text = text; }
+		public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
+		public TextAsset(string text) => this.text = text;
 	}
 
 	public class ParticleSystem : Component
 	{
 		bool playing;
-		public bool isPlaying { get { return playing; } }
+		public bool isPlaying => playing;
 		public void Play(bool withChildren = true) { foreach (var p in Family(withChildren)) p.playing = true; }
 		public void Stop(bool withChildren = true) { foreach (var p in Family(withChildren)) p.playing = false; }
 		ParticleSystem[] Family(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }

@@ -17,7 +17,7 @@ namespace UnityEngine
 		internal static string nextScene;
 
 		// A placeholder asset (AudioClip with a length, blank Texture2D) that Resources.Load(path) returns.
-		public static void AddResource(string path, Object asset) { Resources.assets[path] = asset; }
+		public static void AddResource(string path, Object asset) => Resources.assets[path] = asset;
 
 		// One frame: Start, Update, coroutines, due Invokes, audio and animation, LateUpdate, then end-of-frame destroys and scene load.
 		public static void Step(float deltaTime)

@@ -25,9 +25,9 @@ namespace UnityEngine
 			if (scene) EngineHost.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return !destroyed && active && (transform.p is null || transform.p.go.activeInHierarchy); } }
-		internal bool Live { get { return scene && activeInHierarchy; } }
+		public bool activeSelf => active;
+		public bool activeInHierarchy => !destroyed && active && (transform.p is null || transform.p.go.activeInHierarchy);
+		internal bool Live => scene && activeInHierarchy;
 		public void SetActive(bool value)
 		{
 			if (value == active) return;
@@ -35,7 +35,7 @@ namespace UnityEngine
 			active = value;
 			if (was != Live) Propagate(!was);
 		}
-		public bool CompareTag(string t) { return tag == t; }
+		public bool CompareTag(string t) => tag == t;
 
 		// Awake/OnEnable or OnDisable through the part of the hierarchy whose state changed.
 		internal void Propagate(bool on)
@@ -69,7 +69,7 @@ namespace UnityEngine
 			EngineHost.objects.Remove(this);
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type t)
 		{
 			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -83,13 +83,12 @@ namespace UnityEngine
 			return c;
 		}
 		public T GetComponent<T>() { foreach (var c in comps) if (c is T x) return x; return default; }
-		public Component GetComponent(Type t) { return comps.FirstOrDefault(t.IsInstanceOfType); }
-		public Component GetComponent(string type) { return comps.FirstOrDefault(c => c.GetType().Name == type); }
-		public T[] GetComponents<T>() { return comps.OfType<T>().ToArray(); }
-		public Component[] GetComponents(Type t) { return comps.Where(t.IsInstanceOfType).ToArray(); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+		public Component GetComponent(Type t) => comps.FirstOrDefault(t.IsInstanceOfType);
+		public Component GetComponent(string type) => comps.FirstOrDefault(c => c.GetType().Name == type);
+		public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
+		public Component[] GetComponents(Type t) => comps.Where(t.IsInstanceOfType).ToArray();
+		public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { var l = new List<T>(); Collect(l, includeInactive); return l.ToArray(); }
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); Collect(result, includeInactive); }
 		void Collect<T>(List<T> l, bool all)
 		{
 			if (!all && !activeInHierarchy) return;
@@ -106,14 +105,14 @@ namespace UnityEngine
 		{
 			if (!Msg.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool hit = false;
 			foreach (var t in Tree(transform)) hit |= Msg.Send(t.go, methodName, value);
 			if (!hit && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
 		static IEnumerable<Transform> Tree(Transform t) { return new[] { t }.Concat(t.kids.ToArray().SelectMany(Tree)); }
 
 		// Among live active objects, by name or by path ("A/B/C", "/Root/B").
@@ -135,28 +134,27 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject go;
-		public GameObject gameObject { get { return go; } }
-		public Transform transform { get { return go.transform; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
+		public GameObject gameObject => go;
+		public Transform transform => go.transform;
+		public override string name { get => go.name; set => go.name = value; }
+		public string tag { get => go.tag; set => go.tag = value; }
+		public bool CompareTag(string t) => go.tag == t;
 		internal virtual void Activate() { }
 		internal virtual void Deactivate() { }
 		internal virtual void Dying() { }
 
-		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return go.GetComponent(t); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public Component[] GetComponents(Type t) { return go.GetComponents(t); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { go.GetComponentsInChildren(includeInactive, result); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
+		public T GetComponent<T>() => go.GetComponent<T>();
+		public Component GetComponent(Type t) => go.GetComponent(t);
+		public Component GetComponent(string type) => go.GetComponent(type);
+		public T[] GetComponents<T>() => go.GetComponents<T>();
+		public Component[] GetComponents(Type t) => go.GetComponents(t);
+		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
+		public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, value, options);
+		public void BroadcastMessage(string methodName, SendMessageOptions options) => go.BroadcastMessage(methodName, options);
 	}
 
 	public class Behaviour : Component
@@ -173,7 +171,7 @@ namespace UnityEngine
 				if (value) Enable(); else Disable();
 			}
 		}
-		public bool isActiveAndEnabled { get { return _enabled && go.activeInHierarchy; } }
+		public bool isActiveAndEnabled => _enabled && go.activeInHierarchy;
 		internal override void Activate()
 		{
 			if (!awoken) { awoken = true; Wake(); }
@@ -181,8 +179,8 @@ namespace UnityEngine
 		}
 		internal override void Deactivate() { if (live) Disable(); }
 		internal virtual void Wake() { }
-		internal virtual void Enable() { live = true; }
-		internal virtual void Disable() { live = false; }
+		internal virtual void Enable() => live = true;
+		internal virtual void Disable() => live = false;
 		internal virtual void Tick() { }
 	}
 }

@@ -24,8 +24,8 @@ namespace UnityEngine
 		public bool loop, mute, playOnAwake = true;
 		bool playing, paused;
 		float delay, oneShot;
-		public bool isPlaying { get { return playing && !paused || oneShot > 0f; } }
-		public void Play() { PlayDelayed(0f); }
+		public bool isPlaying => playing && !paused || oneShot > 0f;
+		public void Play() => PlayDelayed(0f);
 		public void PlayDelayed(float delay)
 		{
 			if (!live || clip == null) return;
@@ -36,8 +36,8 @@ namespace UnityEngine
 		}
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { if (live && clip != null) oneShot = Mathf.Max(oneShot, clip.length); }
 		public void Stop() { playing = paused = false; time = oneShot = 0f; }
-		public void Pause() { paused = true; }
-		public void UnPause() { paused = false; }
+		public void Pause() => paused = true;
+		public void UnPause() => paused = false;
 		internal override void Enable() { base.Enable(); if (playOnAwake && clip != null) Play(); }
 		internal override void Disable() { base.Disable(); Stop(); }
 		internal override void Tick()
@@ -69,8 +69,8 @@ namespace UnityEngine
 		public float time, speed = 1f, weight = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
-		public float length { get { return clip.length; } }
-		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
+		public float length => clip.length;
+		public float normalizedTime { get => length > 0f ? time / length : 0f; set => time = value * length; }
 	}
 
 	// Plays its clips for their length on the frame loop.
@@ -80,7 +80,7 @@ namespace UnityEngine
 		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 		List<AnimationState> states = new List<AnimationState>();
-		public AnimationState this[string name] { get { return State(name); } }
+		public AnimationState this[string name] => State(name);
 		AnimationState State(string name)
 		{
 			var s = states.Find(x => x.name == name);
@@ -92,10 +92,10 @@ namespace UnityEngine
 			states.RemoveAll(x => x.name == newName);
 			states.Add(new AnimationState { clip = clip, name = newName, wrapMode = clip.wrapMode });
 		}
-		public AnimationClip GetClip(string name) { return State(name)?.clip; }
-		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
-		public bool IsPlaying(string name) { return State(name)?.enabled == true; }
-		public bool Play() { return clip != null && Play(clip.name); }
+		public AnimationClip GetClip(string name) => State(name)?.clip;
+		public bool isPlaying => states.Exists(s => s.enabled);
+		public bool IsPlaying(string name) => State(name)?.enabled == true;
+		public bool Play() => clip != null && Play(clip.name);
 		// As in Unity: the others stop; a state already playing does not rewind.
 		public bool Play(string animation)
 		{

@@ -10,20 +10,20 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		internal override void Wake() { Msg.Run(this, "Awake"); }
+		internal override void Wake() => Msg.Run(this, "Awake");
 		internal override void Enable() { live = true; Msg.Run(this, "OnEnable"); }
 		internal override void Disable() { live = false; Msg.Run(this, "OnDisable"); }
 		internal override void Deactivate() { base.Deactivate(); StopAllCoroutines(); }
 		internal override void Dying() { if (awoken) Msg.Run(this, "OnDestroy"); }
 
-		public static void print(object message) { Debug.Log(message); }
+		public static void print(object message) => Debug.Log(message);
 
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }
+		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.invokes.Add(new Invocation { b = this, m = methodName, at = Time.time + time, rate = repeatRate }); }
-		public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => ReferenceEquals(i.b, this)); }
-		public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => ReferenceEquals(i.b, this) && i.m == methodName); }
-		public bool IsInvoking() { return EngineHost.invokes.Exists(i => ReferenceEquals(i.b, this)); }
-		public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(i => ReferenceEquals(i.b, this) && i.m == methodName); }
+		public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => ReferenceEquals(i.b, this));
+		public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => ReferenceEquals(i.b, this) && i.m == methodName);
+		public bool IsInvoking() => EngineHost.invokes.Exists(i => ReferenceEquals(i.b, this));
+		public bool IsInvoking(string methodName) => EngineHost.invokes.Exists(i => ReferenceEquals(i.b, this) && i.m == methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -38,37 +38,28 @@ namespace UnityEngine
 			c.Step();
 			return c;
 		}
-		public Coroutine StartCoroutine(string methodName, object value = null)
-		{
-			var m = Msg.Find(GetType(), methodName);
-			var c = StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }));
-			if (c != null) c.method = methodName;
-			return c;
-		}
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopCoroutine(IEnumerator routine) { Stop(c => c.root == routine); }
-		public void StopCoroutine(string methodName) { Stop(c => c.method == methodName); }
-		public void StopAllCoroutines() { Stop(c => true); }
+		public void StopCoroutine(IEnumerator routine) => Stop(c => c.root == routine);
+		public void StopAllCoroutines() => Stop(c => true);
 		void Stop(Func<Coroutine, bool> which) { foreach (var c in EngineHost.coroutines) if (ReferenceEquals(c.b, this) && which(c)) c.done = true; }
 	}
 
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public class AsyncOperation : YieldInstruction { public bool isDone { get { return true; } } public float progress { get { return 1f; } } }
+	public class AsyncOperation : YieldInstruction { public bool isDone => true; }
 
 	// A running coroutine: a stack of nested IEnumerators, resumed by the frame loop.
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour b;
 		internal IEnumerator root;
-		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal Coroutine wait;
 		internal float wake;
 		internal int frame;
 		internal bool done, endOfFrame;
-		internal bool Ready { get { return !done && !endOfFrame && frame < Time.frameCount && (wait == null || wait.done) && Time.time >= wake; } }
+		internal bool Ready => !done && !endOfFrame && frame < Time.frameCount && (wait == null || wait.done) && Time.time >= wake;
 		internal void Step()
 		{
 			frame = Time.frameCount;

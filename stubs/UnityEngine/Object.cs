@@ -12,15 +12,15 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 		string _name = "";
-		public virtual string name { get { return _name; } set { _name = value; } }
+		public virtual string name { get => _name; set => _name = value; }
 
-		static bool IsNull(Object o) { return o is null || o.destroyed; }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
+		static bool IsNull(Object o) => o is null || o.destroyed;
+		public static implicit operator bool(Object o) => !IsNull(o);
 		public static bool operator ==(Object a, Object b) { bool x = IsNull(a), y = IsNull(b); return x || y ? x && y : ReferenceEquals(a, b); }
-		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public override bool Equals(object o) { return (o == null || o is Object) && this == o as Object; }
-		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return IsNull(this) ? "null" : name + " (" + GetType().FullName + ")"; }
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public override bool Equals(object o) => (o == null || o is Object) && this == o as Object;
+		public override int GetHashCode() => base.GetHashCode();
+		public override string ToString() => IsNull(this) ? "null" : name + " (" + GetType().FullName + ")";
 
 		public static void Destroy(Object o)
 		{
@@ -42,19 +42,16 @@ namespace UnityEngine
 			var g = o as GameObject ?? (o as Component)?.gameObject;
 			if (g) g.transform.root.gameObject.keep = true;
 		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object FindObjectOfType(Type t) { return FindObjectsOfType(t).FirstOrDefault(); }
-		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
-		public static Object[] FindObjectsOfType(Type t)
-		{
-			return EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany<GameObject, Object>(g => t == typeof(GameObject) ? new Object[] { g } : g.comps.Where(t.IsInstanceOfType)).ToArray();
-		}
+		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+		public static Object[] FindObjectsOfType(Type t) => EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany<GameObject, Object>(g => t == typeof(GameObject) ? new Object[] { g } : g.comps.Where(t.IsInstanceOfType)).ToArray();
 
-		public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace = false) { return Clone(original, parent, instantiateInWorldSpace, null); }
+		public static Object Instantiate(Object original) => Clone(original, null, false, null);
+		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace = false) => Clone(original, parent, instantiateInWorldSpace, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, t => { t.position = position; t.rotation = rotation; }); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false, null); }
-		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace = false) where T : Object { return (T)Clone(original, parent, instantiateInWorldSpace, null); }
+		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null);
+		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace = false) where T : Object => (T)Clone(original, parent, instantiateInWorldSpace, null);
 
 		// Clones the whole hierarchy, copies the fields, points references inside it at the copies, then wakes the copy.
 		static Object Clone(Object o, Transform parent, bool stays, Action<Transform> place)
@@ -130,11 +127,8 @@ namespace UnityEngine
 			CopyFields(v, r, map);
 			return true;
 		}
-		internal static object New(Type t)
-		{
-			return t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
-				? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
-		}
+		internal static object New(Type t) => t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+			? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
 		// Instance fields of a type and its bases, down to the engine's own base classes.
 		internal static IEnumerable<FieldInfo> Fields(Type t)
 		{
@@ -157,7 +151,7 @@ namespace UnityEngine
 
 	public class ScriptableObject : Object
 	{
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
 		public static ScriptableObject CreateInstance(Type t)
 		{
 			var s = (ScriptableObject)Activator.CreateInstance(t, true);
@@ -174,19 +168,12 @@ namespace UnityEngine
 	public sealed class SerializeField : Attribute { }
 	public sealed class HideInInspector : Attribute { }
 	public sealed class ExecuteInEditMode : Attribute { }
-	public sealed class DisallowMultipleComponent : Attribute { }
 	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 	public sealed class RequireComponent : Attribute
 	{
 		public Type m_Type0, m_Type1, m_Type2;
 		public RequireComponent(Type a, Type b = null, Type c = null) { m_Type0 = a; m_Type1 = b; m_Type2 = c; }
 	}
-	public class PropertyAttribute : Attribute { }
-	public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-	public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-	public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
-	public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute(float height = 8f) { } }
-	public sealed class MultilineAttribute : PropertyAttribute { public MultilineAttribute(int lines = 3) { } }
-	public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute(int minLines = 3, int maxLines = 3) { } }
+	public sealed class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
+	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 }

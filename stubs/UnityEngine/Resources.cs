@@ -24,7 +24,7 @@ namespace UnityEngine
 			var o = Load(path);
 			return o is GameObject g && typeof(Component).IsAssignableFrom(systemTypeInstance) ? g.GetComponent(systemTypeInstance) : systemTypeInstance.IsInstanceOfType(o) ? o : null;
 		}
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static AsyncOperation UnloadUnusedAssets() { prefabs.Clear(); return new AsyncOperation(); }
 	}
 

@@ -6,8 +6,8 @@ using System.IO;
 namespace UnityEngine
 {
 	public enum LogType { Error, Assert, Warning, Log, Exception }
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum SystemLanguage { Chinese = 6, English = 10, French = 14, German = 15, Italian = 21, Japanese = 22, Korean = 23, Portuguese = 28, Russian = 30, Spanish = 34, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum SystemLanguage { Chinese, English, French, German, Italian, Japanese, Korean, Portuguese, Russian, Spanish, ChineseSimplified, ChineseTraditional, Unknown }
 
 	public static class Time
 	{
@@ -15,20 +15,17 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static float unscaledTime { get; internal set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
+		public static float realtimeSinceStartup => unscaledTime;
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}
 
 	public static class Debug
 	{
-		public static void Log(object message, Object context = null) { Emit(message, LogType.Log, null); }
-		public static void LogWarning(object message, Object context = null) { Emit(message, LogType.Warning, null); }
-		public static void LogError(object message, Object context = null) { Emit(message, LogType.Error, null); }
-		public static void LogException(Exception exception, Object context = null) { Emit(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? "", exception); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
+		public static void Log(object message, Object context = null) => Emit(message, LogType.Log, null);
+		public static void LogWarning(object message, Object context = null) => Emit(message, LogType.Warning, null);
+		public static void LogError(object message, Object context = null) => Emit(message, LogType.Error, null);
+		public static void LogException(Exception exception, Object context = null) => Emit(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? "", exception);
 		static void Emit(object message, LogType type, string stackTrace, Exception e = null)
 		{
 			var s = message == null ? "Null" : message.ToString();
@@ -41,7 +38,7 @@ namespace UnityEngine
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 		public static event LogCallback logMessageReceived;
-		internal static void Raise(string m, string st, LogType t) { logMessageReceived?.Invoke(m, st, t); }
+		internal static void Raise(string m, string st, LogType t) => logMessageReceived?.Invoke(m, st, t);
 		static string dataPath;
 		public static string persistentDataPath
 		{
@@ -51,14 +48,14 @@ namespace UnityEngine
 				return dataPath;
 			}
 		}
-		public static RuntimePlatform platform { get { return EngineHost.Platform; } }
-		public static SystemLanguage systemLanguage { get { return EngineHost.SystemLanguage; } }
-		public static string productName { get { return "Game"; } }
+		public static RuntimePlatform platform => EngineHost.Platform;
+		public static SystemLanguage systemLanguage => EngineHost.SystemLanguage;
+		public static string productName => "Game";
 		public static int targetFrameRate { get; set; } = -1;
 		public static bool isPlaying { get; private set; } = true;
-		public static bool isEditor { get { return false; } }
-		public static void OpenURL(string url) { EngineHost.OpenedUrls.Add(url); }
-		public static void Quit() { isPlaying = false; }
+		public static bool isEditor => false;
+		public static void OpenURL(string url) => EngineHost.OpenedUrls.Add(url);
+		public static void Quit() => isPlaying = false;
 		internal static void Reset() { dataPath = null; isPlaying = true; targetFrameRate = -1; }
 	}
 
@@ -72,24 +69,24 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition { get; private set; }
-		public static int touchCount { get { return 0; } }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static int touchCount => 0;
+		public static bool GetMouseButton(int button) => false;
+		public static bool GetMouseButtonDown(int button) => false;
+		public static bool GetMouseButtonUp(int button) => false;
 	}
 
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
-		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
-		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); }
+		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+		public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+		public static void SetInt(string key, int value) => values[key] = value;
+		public static void SetFloat(string key, float value) => values[key] = value;
+		public static void SetString(string key, string value) => values[key] = value;
+		public static bool HasKey(string key) => values.ContainsKey(key);
+		public static void DeleteKey(string key) => values.Remove(key);
+		public static void DeleteAll() => values.Clear();
 		public static void Save() { }
 	}
 
@@ -97,17 +94,16 @@ namespace UnityEngine
 	{
 		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
 		public int value;
-		public static implicit operator int(LayerMask m) { return m.value; }
+		public static implicit operator int(LayerMask m) => m.value;
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-		public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] ?? "" : ""; }
+		public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
 	}
 
 	public struct Ray
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+		public Vector3 GetPoint(float distance) => origin + direction * distance;
 	}
 
 	public struct RaycastHit
@@ -115,20 +111,19 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider ? collider.transform : null; } }
+		public Transform transform => collider ? collider.transform : null;
 	}
 
 	// No physics here: rays and points hit nothing.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = -5) { return false; }
+		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = -5) => false;
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -5) { hitInfo = default; return false; }
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = -5) { return new RaycastHit[0]; }
 	}
 
 	public static class Physics2D
 	{
-		public static Collider2D OverlapPoint(Vector2 point) { return null; }
+		public static Collider2D OverlapPoint(Vector2 point) => null;
 	}
 }
 

@@ -12,7 +12,7 @@ namespace UnityEngine
 		public Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = Vector3.one;
 
-		public Transform parent { get { return p; } set { SetParent(value); } }
+		public Transform parent { get => p; set => SetParent(value); }
 		public void SetParent(Transform parent, bool worldPositionStays = true)
 		{
 			if (ReferenceEquals(parent, p)) return;
@@ -40,9 +40,9 @@ namespace UnityEngine
 			get { return p is null ? localRotation : p.rotation * localRotation; }
 			set { localRotation = p is null ? value : Quaternion.Inverse(p.rotation) * value; }
 		}
-		public Vector3 lossyScale { get { return p is null ? localScale : Vector3.Scale(p.lossyScale, localScale); } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 lossyScale => p is null ? localScale : Vector3.Scale(p.lossyScale, localScale);
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 TransformPoint(Vector3 v)
 		{
 			v = localPosition + localRotation * Vector3.Scale(localScale, v);
@@ -58,13 +58,13 @@ namespace UnityEngine
 			if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.Euler(eulers);
 			else rotation = Quaternion.Euler(eulers) * rotation;
 		}
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) { Rotate(new Vector3(x, y, z), relativeTo); }
+		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
 
 		public Transform root { get { var t = this; while (t.p is not null) t = t.p; return t; } }
-		public int childCount { get { return kids.Count; } }
-		public int GetChildCount() { return kids.Count; }
-		public Transform GetChild(int index) { return kids[index]; }
-		public Transform FindChild(string name) { return Find(name); }
+		public int childCount => kids.Count;
+		public int GetChildCount() => kids.Count;
+		public Transform GetChild(int index) => kids[index];
+		public Transform FindChild(string name) => Find(name);
 		public Transform Find(string name)
 		{
 			var t = this;
@@ -72,8 +72,7 @@ namespace UnityEngine
 				if ((t = t.kids.Find(k => k.go.name == s)) is null) return null;
 			return t;
 		}
-		public bool IsChildOf(Transform parent) { for (var t = this; t is not null; t = t.p) if (ReferenceEquals(t, parent)) return true; return false; }
 		public void DetachChildren() { foreach (var t in kids.ToArray()) t.SetParent(null); }
-		public IEnumerator GetEnumerator() { return kids.ToArray().GetEnumerator(); }
+		public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 	}
 }
