@@ -154,7 +154,7 @@ public class BgmPlayer : MonoBehaviour
 		AudioClip mainClip = (AudioClip)Resources.Load ( mainName );
 		AudioClip IntroClip = (AudioClip)Resources.Load ( introName );
 					
-		Play( IntroClip, mainClip, volume , false);
+		Play( IntroClip, mainClip, volume , audioMain.loop);
 	}
 	
 	//vol 0.0~1.0
@@ -193,6 +193,7 @@ public class BgmPlayer : MonoBehaviour
 	{
 		_currentState = eState.Stop;
 		audioMain.Stop();
+		audioIntro.Stop();
 	}
 	
 	public void FadeOut( float sec )
@@ -269,9 +270,9 @@ public class BgmPlayer : MonoBehaviour
 			if ( audioMain.isPlaying || audioIntro.isPlaying )
 			{
 				if ( audioMain.isPlaying )
-					audioMain.volume += _fadeRate * audioMain.clip.length * Time.deltaTime;
+					audioMain.volume += _fadeRate * Time.deltaTime;
 				else
-					audioIntro.volume += _fadeRate * audioIntro.clip.length * Time.deltaTime;
+					audioIntro.volume += _fadeRate * Time.deltaTime;
 
 				// Both end checks read audioMain only; SetVolume then snaps to the target with the
 				// user scale applied, and a pending stop runs.

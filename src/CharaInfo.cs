@@ -1,6 +1,5 @@
 using UnityEngine;
 using PartyParameter;
-using SkillParameter;
 
 public partial class CharaInfo : MonoBehaviour
 {

@@ -21,13 +21,14 @@ public static class HTween
 	public class Runner : MonoBehaviour
 	{
 		public Track track;
+		public Transform target;
 		private float _time;
 
 		void Update()
 		{
 			_time += Time.deltaTime;
 			Apply(Mathf.Clamp01(_time / track.duration));
-			if (_time >= track.duration) Destroy(this);
+			if (_time >= track.duration) Destroy(gameObject);
 		}
 
 		public void Apply(float rate)
@@ -35,14 +36,16 @@ public static class HTween
 			float pos = rate * (track.keys.Count - 1);
 			int i = Mathf.Min((int)pos, track.keys.Count - 2);
 			Vector3 value = Vector3.Lerp(track.keys[i], track.keys[i + 1], pos - i);
-			if (track.property == "position") transform.localPosition = value;
-			else if (track.property == "scale") transform.localScale = value;
+			if (track.property == "position") target.localPosition = value;
+			else if (track.property == "scale") target.localScale = value;
 		}
 	}
 
 	public static Runner Start(Transform target, Track track)
 	{
-		Runner runner = target.gameObject.AddComponent<Runner>();
+		// 対象が非アクティブでも進むよう専用オブジェクトで動かす
+		Runner runner = new GameObject("HTween").AddComponent<Runner>();
+		runner.target = target;
 		runner.track = track;
 		runner.Apply(0f);
 		return runner;

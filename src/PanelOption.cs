@@ -417,6 +417,7 @@ public partial class PanelOption : MonoBehaviour
 	{
 		if(_curType == OptionType.Download && _panelDownload != null && !_panelDownload.IsFinished())
 		{
+			GameSection.SetEventData(SystemUI.ShowCommonDialog(Localization.Get("Download_CancelConfirm"), null));
 			PanelCommonDialog panel = GameSection.GetEventData() as PanelCommonDialog;
 			panel.SetCallback( delegate(bool ret) {
 				if(ret)
@@ -441,6 +442,7 @@ public partial class PanelOption : MonoBehaviour
 	{
 		if(_curType == OptionType.IssueID && _panelIssueID != null)
 		{
+			GameSection.SetEventData(SystemUI.ShowCommonDialog(Localization.Get("IssueID_CancelConfirm"), null));
 			PanelCommonDialog panel = GameSection.GetEventData() as PanelCommonDialog;
 			panel.SetCallback( delegate(bool ret) {
 				if(ret)

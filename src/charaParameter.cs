@@ -1,4 +1,4 @@
-namespace SkillParameter
+namespace PartyParameter
 {
 	// キャラクターのパラメータ.
 	public class charaParameter

@@ -79,6 +79,7 @@ namespace UnityEngine
 			inFrame = false;
 			nextScene = null;
 			foreach (var g in objects.ToArray()) if (!g.destroyed && g.transform.parent is null) Object.DestroyImmediate(g);
+			foreach (var g in objects) { g.destroyed = true; g.comps.ForEach(c => c.destroyed = true); }
 			objects.Clear();
 			doomed.Clear();
 			coroutines.Clear();

@@ -162,13 +162,12 @@ namespace UnityEngine
 		internal bool _enabled = true, awoken, live;
 		public bool enabled
 		{
-			get { return _enabled; }
+			get => _enabled;
 			set
 			{
 				if (_enabled == value) return;
 				_enabled = value;
-				if (!awoken || !go.Live) return;
-				if (value) Enable(); else Disable();
+				if (awoken && go.Live) { if (value) Enable(); else Disable(); }
 			}
 		}
 		public bool isActiveAndEnabled => _enabled && go.activeInHierarchy;

@@ -21,7 +21,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f, time;
-		public bool loop, mute, playOnAwake = true;
+		public bool loop, playOnAwake = true;
 		bool playing, paused;
 		float delay, oneShot;
 		public bool isPlaying => playing && !paused || oneShot > 0f;
@@ -66,7 +66,7 @@ namespace UnityEngine
 	{
 		public AnimationClip clip;
 		public string name;
-		public float time, speed = 1f, weight = 1f;
+		public float time, speed = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
 		public float length => clip.length;
@@ -92,7 +92,6 @@ namespace UnityEngine
 			states.RemoveAll(x => x.name == newName);
 			states.Add(new AnimationState { clip = clip, name = newName, wrapMode = clip.wrapMode });
 		}
-		public AnimationClip GetClip(string name) => State(name)?.clip;
 		public bool isPlaying => states.Exists(s => s.enabled);
 		public bool IsPlaying(string name) => State(name)?.enabled == true;
 		public bool Play() => clip != null && Play(clip.name);

@@ -29,7 +29,7 @@ namespace UnityEngine
 		{
 			if (!go.Live)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
 			var c = new Coroutine { b = this, root = routine };

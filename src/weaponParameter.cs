@@ -1,6 +1,0 @@
-namespace PartyParameter
-{
-	public class weaponParameter
-	{
-	}
-}
