@@ -17,5 +17,8 @@ static class Program
 		for (int frame = 0; frame < 200 * fps; frame++)
 			EngineHost.Step(1f / fps);
 		Console.WriteLine("Game time: " + Time.time + " s, frames: " + Time.frameCount);
+		SystemWindow window = UnityEngine.Object.FindObjectOfType<SystemWindow>();
+		if (window != null)
+			Console.WriteLine("SystemWindow under " + window.transform.parent.name + ": " + window._message.text.Replace("\n", " / "));
 	}
 }
