@@ -39,7 +39,7 @@ public class UIButton : UIButtonColor
 		}
 	}
 
-	// The click message that UICamera sends: runs the onClick delegates.
+	// The click message: runs the onClick delegates.
 	void OnClick()
 	{
 		if (isEnabled) EventDelegate.Execute(onClick);

@@ -13,27 +13,8 @@ public class EventDelegate
 	public class Parameter
 	{
 		public UnityEngine.Object obj;
-		public string field;
-		[NonSerialized] object mValue;
 
-		public Parameter() { }
 		public Parameter(UnityEngine.Object obj) { this.obj = obj; }
-		public Parameter(UnityEngine.Object obj, string field) { this.obj = obj; this.field = field; }
-		public Parameter(object val) { mValue = val; }
-
-		// The plain value, else obj's field or property named `field`, else obj itself.
-		public object value
-		{
-			get
-			{
-				if (mValue != null || (object)obj == null) return mValue;
-				if (string.IsNullOrEmpty(this.field)) return obj;
-				FieldInfo f = obj.GetType().GetField(this.field, Flags);
-				if (f != null) return f.GetValue(obj);
-				PropertyInfo p = obj.GetType().GetProperty(this.field, Flags);
-				return p != null ? p.GetValue(obj, null) : null;
-			}
-		}
 	}
 
 	const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -50,9 +31,8 @@ public class EventDelegate
 	public EventDelegate(MonoBehaviour target, string methodName, List<Parameter> parameters) : this(target, methodName) { mParameters = parameters.ToArray(); }
 
 	public string methodName { get { return mMethodName; } set { mMethodName = value; } }
-	public Parameter[] parameters { get { return mParameters; } }
 
-	// Runs the callback, or the target's method (private ones too) with the parameters' values.
+	// Runs the callback, or the target's method (private ones too) with the parameters' objects.
 	public bool Execute()
 	{
 		if (mCallback != null)
@@ -68,7 +48,7 @@ public class EventDelegate
 			{
 				if (m.Name != mMethodName || m.GetParameters().Length != n) continue;
 				object[] args = new object[n];
-				for (int i = 0; i < n; i++) args[i] = mParameters[i].value;
+				for (int i = 0; i < n; i++) args[i] = mParameters[i].obj;
 				m.Invoke(target, args);
 				return true;
 			}
@@ -84,8 +64,6 @@ public class EventDelegate
 	}
 
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, new EventDelegate(callback), false); }
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot) { return Add(list, new EventDelegate(callback), oneShot); }
-	public static EventDelegate Add(List<EventDelegate> list, EventDelegate ev) { return Add(list, ev, ev.oneShot); }
 
 	// Adds ev unless an equal delegate is already in the list (that one is returned).
 	public static EventDelegate Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
@@ -97,20 +75,10 @@ public class EventDelegate
 		return ev;
 	}
 
-	public static void Set(List<EventDelegate> list, Callback callback) { Set(list, new EventDelegate(callback)); }
-	public static void Set(List<EventDelegate> list, EventDelegate ev)
+	public static void Set(List<EventDelegate> list, Callback callback)
 	{
 		list.Clear();
-		list.Add(ev);
-	}
-
-	public static bool Remove(List<EventDelegate> list, Callback callback) { return Remove(list, new EventDelegate(callback)); }
-	public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-	{
-		int i = list.FindIndex(d => d.Same(ev));
-		if (i < 0) return false;
-		list.RemoveAt(i);
-		return true;
+		list.Add(new EventDelegate(callback));
 	}
 
 	// Runs every delegate of the list in order; oneShot ones are removed after they ran.

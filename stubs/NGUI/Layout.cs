@@ -8,22 +8,19 @@ public class UIGrid : MonoBehaviour
 	public enum Arrangement { Horizontal, Vertical }
 
 	public Arrangement arrangement;
-	public int maxPerLine;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool sorted;
 
 	void Start() { Reposition(); }
 
-	// Puts the active children in cells, line after line (maxPerLine 0: one line), sorted by name when sorted.
+	// Puts the active children in cells on one line, across or down.
 	public void Reposition()
 	{
 		int i = 0;
-		foreach (Transform t in Children(transform, sorted))
+		foreach (Transform t in Children(transform))
 		{
-			int a = maxPerLine > 0 ? i % maxPerLine : i, b = maxPerLine > 0 ? i / maxPerLine : 0;
 			bool h = arrangement == Arrangement.Horizontal;
-			t.localPosition = new Vector3((h ? a : b) * cellWidth, -(h ? b : a) * cellHeight, t.localPosition.z);
+			t.localPosition = new Vector3(h ? i * cellWidth : 0f, h ? 0f : -i * cellHeight, t.localPosition.z);
 			i++;
 		}
 	}
@@ -32,7 +29,7 @@ public class UIGrid : MonoBehaviour
 	public List<UIWidget> GetChildList()
 	{
 		List<UIWidget> list = new List<UIWidget>();
-		foreach (Transform t in Children(transform, sorted))
+		foreach (Transform t in Children(transform))
 		{
 			UIWidget w = t.GetComponent<UIWidget>();
 			if (w != null) list.Add(w);
@@ -40,47 +37,29 @@ public class UIGrid : MonoBehaviour
 		return list;
 	}
 
-	internal static List<Transform> Children(Transform parent, bool sorted)
+	internal static List<Transform> Children(Transform parent)
 	{
 		List<Transform> list = new List<Transform>();
 		foreach (Transform t in parent)
 			if (t.gameObject.activeSelf) list.Add(t);
-		if (sorted) list.Sort((x, y) => string.CompareOrdinal(x.name, y.name));
 		return list;
 	}
 }
 
 public class UITable : MonoBehaviour
 {
-	public int columns;
-	public Vector2 padding;
-	public bool sorted;
-
 	void Start() { Reposition(); }
 
-	// Lays the active children out left to right and down (columns 0: one row), each as large as its widgets.
+	// Lays the active children out in one row, left to right, each as wide as its widgets.
 	public void Reposition()
 	{
-		float x = 0f, y = 0f, rowHeight = 0f;
-		int col = 0;
-		foreach (Transform t in UIGrid.Children(transform, sorted))
+		float x = 0f;
+		foreach (Transform t in UIGrid.Children(transform))
 		{
-			float w = 0f, h = 0f;
-			foreach (UIWidget widget in t.GetComponentsInChildren<UIWidget>())
-			{
-				w = Mathf.Max(w, widget.width);
-				h = Mathf.Max(h, widget.height);
-			}
-			t.localPosition = new Vector3(x + padding.x, -y - padding.y, t.localPosition.z);
-			x += w + padding.x * 2f;
-			rowHeight = Mathf.Max(rowHeight, h + padding.y * 2f);
-			if (columns > 0 && ++col >= columns)
-			{
-				col = 0;
-				x = 0f;
-				y += rowHeight;
-				rowHeight = 0f;
-			}
+			float w = 0f;
+			foreach (UIWidget widget in t.GetComponentsInChildren<UIWidget>()) w = Mathf.Max(w, widget.width);
+			t.localPosition = new Vector3(x, 0f, t.localPosition.z);
+			x += w;
 		}
 	}
 }

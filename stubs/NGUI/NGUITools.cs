@@ -35,10 +35,9 @@ public static class NGUITools
 			foreach (Transform t in go.transform) SetActive(t.gameObject, true);
 	}
 
-	// A game object leaves its parent at once and is destroyed at the end of the frame.
+	// A game object leaves its parent at once; Object.Destroy takes it at the end of the frame.
 	public static void Destroy(Object obj)
 	{
-		if (obj == null) return;
 		GameObject go = obj as GameObject;
 		if (go != null) go.transform.parent = null;
 		Object.Destroy(obj);
@@ -58,7 +57,6 @@ public static class NGUITools
 		if (go == null) return null;
 		AudioSource source = go.GetComponent<AudioSource>();
 		if (source == null) source = go.AddComponent<AudioSource>();
-		source.pitch = pitch;
 		source.PlayOneShot(clip, volume);
 		return source;
 	}

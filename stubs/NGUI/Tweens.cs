@@ -63,7 +63,6 @@ public abstract class UITweener : MonoBehaviour
 	public void PlayTween(bool forward) { Play(forward); }
 	public void PlayForward() { Play(true); }
 	public void PlayReverse() { Play(false); }
-	public void Toggle() { Play(playDirection == Direction.Reverse); }
 
 	public void ResetToBeginning()
 	{
@@ -72,9 +71,7 @@ public abstract class UITweener : MonoBehaviour
 	}
 
 	public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
-	public void AddOnFinished(EventDelegate del) { EventDelegate.Add(onFinished, del); }
 	public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-	public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
 }
 
 public class TweenPosition : UITweener
@@ -92,9 +89,7 @@ public class TweenColor : UITweener
 	public Color from = Color.white;
 	public Color to = Color.white;
 
-	public Color value { get { return GetComponent<UIWidget>().color; } set { GetComponent<UIWidget>().color = value; } }
-
-	protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
+	protected override void OnUpdate(float factor, bool isFinished) { GetComponent<UIWidget>().color = from * (1f - factor) + to * factor; }
 }
 
 public class TweenRotation : UITweener
@@ -102,7 +97,5 @@ public class TweenRotation : UITweener
 	public Vector3 from;
 	public Vector3 to;
 
-	public Quaternion value { get { return transform.localRotation; } set { transform.localRotation = value; } }
-
-	protected override void OnUpdate(float factor, bool isFinished) { value = Quaternion.Euler(from * (1f - factor) + to * factor); }
+	protected override void OnUpdate(float factor, bool isFinished) { transform.localRotation = Quaternion.Euler(from * (1f - factor) + to * factor); }
 }

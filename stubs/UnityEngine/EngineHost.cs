@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static readonly List<string> OpenedUrls = new List<string>();
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Object> doomed = new List<Object>();
-		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static bool inFrame;
 		internal static string nextScene;
@@ -19,34 +18,24 @@ namespace UnityEngine
 		// A placeholder asset (AudioClip with a length, blank Texture2D) that Resources.Load(path) returns.
 		public static void AddResource(string path, Object asset) => Resources.assets[path] = asset;
 
-		// One frame: Start, Update, coroutines, due Invokes, audio and animation, LateUpdate, then end-of-frame destroys and scene load.
+		// One frame: Start, Update, due Invokes, audio and animation, LateUpdate, then end-of-frame destroys and scene load.
 		public static void Step(float deltaTime)
 		{
 			inFrame = true;
 			Time.frameCount++;
-			Time.unscaledDeltaTime = deltaTime;
-			Time.unscaledTime += deltaTime;
-			Time.deltaTime = deltaTime * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.deltaTime = deltaTime;
+			Time.time += deltaTime;
 			foreach (var b in Behaviours())
 				if (b is MonoBehaviour m && m.live && !m.started) { m.started = true; Msg.Run(m, "Start"); }
 			Phase("Update");
-			foreach (var c in coroutines.ToArray())
-			{
-				if (c.b.destroyed) c.done = true;
-				else if (c.Ready) c.Step();
-			}
 			foreach (var i in invokes.ToArray())
 			{
-				if (!invokes.Contains(i) || !i.b.destroyed && Time.time < i.at) continue;
-				if (i.b.destroyed || i.rate <= 0f) invokes.Remove(i);
-				else i.at += i.rate;
+				if (!i.b.destroyed && Time.time < i.at) continue;
+				invokes.Remove(i);
 				if (!i.b.destroyed) Msg.Run(i.b, i.m);
 			}
 			foreach (var b in Behaviours()) if (b.live) b.Tick();
 			Phase("LateUpdate");
-			foreach (var c in coroutines.ToArray()) if (c.endOfFrame && !c.done) { c.endOfFrame = false; c.Step(); }
-			coroutines.RemoveAll(c => c.done);
 			while (doomed.Count > 0)
 			{
 				var d = doomed.ToArray();
@@ -78,24 +67,21 @@ namespace UnityEngine
 		{
 			inFrame = false;
 			nextScene = null;
-			foreach (var g in objects.ToArray()) if (!g.destroyed && g.transform.parent is null) Object.DestroyImmediate(g);
+			objects.ForEach(g => g.keep = false);
+			Load("");
 			foreach (var g in objects) { g.destroyed = true; g.comps.ForEach(c => c.destroyed = true); }
 			objects.Clear();
 			doomed.Clear();
-			coroutines.Clear();
 			invokes.Clear();
 			Resources.assets.Clear();
 			Resources.prefabs.Clear();
 			OpenedUrls.Clear();
-			Time.deltaTime = Time.unscaledDeltaTime = Time.time = Time.unscaledTime = 0f;
+			Time.deltaTime = Time.time = 0f;
 			Time.frameCount = 0;
-			Time.timeScale = 1f;
 			Platform = RuntimePlatform.Android;
 			SystemLanguage = SystemLanguage.Japanese;
 			Application.Reset();
 			PlayerPrefs.DeleteAll();
-			Screen.SetResolution(640, 1136, true);
-			SceneManager.active = "";
 		}
 	}
 }

@@ -35,7 +35,6 @@ namespace UnityEngine
 			active = value;
 			if (was != Live) Propagate(!was);
 		}
-		public bool CompareTag(string t) => tag == t;
 
 		// Awake/OnEnable or OnDisable through the part of the hierarchy whose state changed.
 		internal void Propagate(bool on)
@@ -72,9 +71,6 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type t)
 		{
-			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (var q in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (q != null && GetComponent(q) == null) AddComponent(q);
 			var c = (Component)Activator.CreateInstance(t, true);
 			c.go = this;
 			Defaults(c);
@@ -84,10 +80,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() { foreach (var c in comps) if (c is T x) return x; return default; }
 		public Component GetComponent(Type t) => comps.FirstOrDefault(t.IsInstanceOfType);
-		public Component GetComponent(string type) => comps.FirstOrDefault(c => c.GetType().Name == type);
-		public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
-		public Component[] GetComponents(Type t) => comps.Where(t.IsInstanceOfType).ToArray();
-		public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { var l = new List<T>(); Collect(l, includeInactive); return l.ToArray(); }
 		void Collect<T>(List<T> l, bool all)
 		{
@@ -95,27 +87,14 @@ namespace UnityEngine
 			l.AddRange(comps.OfType<T>());
 			foreach (var t in transform.kids) t.go.Collect(l, all);
 		}
-		public T GetComponentInParent<T>()
-		{
-			for (var t = transform; t is not null; t = t.p) if (t.go.activeInHierarchy && t.go.GetComponent<T>() is T x) return x;
-			return default;
-		}
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			if (!Msg.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool hit = false;
-			foreach (var t in Tree(transform)) hit |= Msg.Send(t.go, methodName, value);
-			if (!hit && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-		static IEnumerable<Transform> Tree(Transform t) { return new[] { t }.Concat(t.kids.ToArray().SelectMany(Tree)); }
 
-		// Among live active objects, by name or by path ("A/B/C", "/Root/B").
+		// Among live active objects, by name or by the end of its path ("A/B/C").
 		public static GameObject Find(string name)
 		{
 			var p = name.Split('/');
@@ -124,8 +103,8 @@ namespace UnityEngine
 				if (!g.activeInHierarchy) continue;
 				var t = g.transform;
 				int i = p.Length - 1;
-				for (; i >= 0 && p[i] != "" && t is not null && t.go.name == p[i]; i--) t = t.p;
-				if (i < 0 || p[i] == "" && i == 0 && t is null) return g;
+				for (; i >= 0 && t is not null && t.go.name == p[i]; i--) t = t.p;
+				if (i < 0) return g;
 			}
 			return null;
 		}
@@ -137,24 +116,14 @@ namespace UnityEngine
 		public GameObject gameObject => go;
 		public Transform transform => go.transform;
 		public override string name { get => go.name; set => go.name = value; }
-		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string t) => go.tag == t;
 		internal virtual void Activate() { }
 		internal virtual void Deactivate() { }
 		internal virtual void Dying() { }
 
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type t) => go.GetComponent(t);
-		public Component GetComponent(string type) => go.GetComponent(type);
-		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public Component[] GetComponents(Type t) => go.GetComponents(t);
-		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
+		public T GetComponentInChildren<T>() => go.GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
-		public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, value, options);
-		public void BroadcastMessage(string methodName, SendMessageOptions options) => go.BroadcastMessage(methodName, options);
 	}
 
 	public class Behaviour : Component
@@ -170,7 +139,6 @@ namespace UnityEngine
 				if (awoken && go.Live) { if (value) Enable(); else Disable(); }
 			}
 		}
-		public bool isActiveAndEnabled => _enabled && go.activeInHierarchy;
 		internal override void Activate()
 		{
 			if (!awoken) { awoken = true; Wake(); }

@@ -31,48 +31,27 @@ namespace UnityEngine
 		public static void DestroyImmediate(Object o)
 		{
 			if (IsNull(o)) return;
-			if ((o as GameObject ?? (o as Component)?.go)?.scene == false) Debug.LogError("Destroying assets is not permitted to avoid data loss.");
-			else if (o is GameObject g) g.Kill();
-			else if (o is Transform) Debug.LogError("Destroying the transform component is not allowed.");
+			if (o is GameObject g) g.Kill();
 			else if (o is Component c) { c.Deactivate(); c.Dying(); c.go.comps.Remove(c); c.destroyed = true; }
-			else o.destroyed = true;
 		}
 		public static void DontDestroyOnLoad(Object o)
 		{
 			var g = o as GameObject ?? (o as Component)?.gameObject;
 			if (g) g.transform.root.gameObject.keep = true;
 		}
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
-		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-		public static Object[] FindObjectsOfType(Type t) => EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany<GameObject, Object>(g => t == typeof(GameObject) ? new Object[] { g } : g.comps.Where(t.IsInstanceOfType)).ToArray();
-
-		public static Object Instantiate(Object original) => Clone(original, null, false, null);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace = false) => Clone(original, parent, instantiateInWorldSpace, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, t => { t.position = position; t.rotation = rotation; }); }
-		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null);
-		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace = false) where T : Object => (T)Clone(original, parent, instantiateInWorldSpace, null);
+		public static T FindObjectOfType<T>() where T : Object => EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).OfType<T>().FirstOrDefault();
 
 		// Clones the whole hierarchy, copies the fields, points references inside it at the copies, then wakes the copy.
-		static Object Clone(Object o, Transform parent, bool stays, Action<Transform> place)
+		public static Object Instantiate(Object original)
 		{
-			if (!(o is GameObject) && !(o is Component))
-			{
-				var x = (Object)o.MemberwiseClone();
-				x.name = o.name + "(Clone)";
-				return x;
-			}
-			var src = o as GameObject ?? ((Component)o).gameObject;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			var root = Build(src, map);
+			var root = Build((GameObject)original, map);
 			foreach (var kv in map.ToArray())
 				if (kv.Key is Component c && !(c is Transform)) CopyFields(c, kv.Value, map);
-			root.name = src.name + "(Clone)";
-			if (parent is not null) root.transform.SetParent(parent, stays);
-			place?.Invoke(root.transform);
+			root.name = original.name + "(Clone)";
 			root.Register();
 			if (root.Live) root.Propagate(true);
-			return (Object)map[o];
+			return root;
 		}
 		static GameObject Build(GameObject s, Dictionary<object, object> map)
 		{
@@ -132,7 +111,7 @@ namespace UnityEngine
 		// Instance fields of a type and its bases, down to the engine's own base classes.
 		internal static IEnumerable<FieldInfo> Fields(Type t)
 		{
-			for (; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject); t = t.BaseType)
+			for (; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) yield return f;
 		}
 		// Unity's serialized defaults: a null string becomes "", a null array or List an empty one.
@@ -149,31 +128,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-		public static ScriptableObject CreateInstance(Type t)
-		{
-			var s = (ScriptableObject)Activator.CreateInstance(t, true);
-			Defaults(s);
-			Msg.Run(s, "Awake");
-			Msg.Run(s, "OnEnable");
-			return s;
-		}
-	}
+	public class ScriptableObject : Object { }
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum Space { World, Self }
 
 	public sealed class SerializeField : Attribute { }
 	public sealed class HideInInspector : Attribute { }
 	public sealed class ExecuteInEditMode : Attribute { }
 	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	public sealed class RequireComponent : Attribute
-	{
-		public Type m_Type0, m_Type1, m_Type2;
-		public RequireComponent(Type a, Type b = null, Type c = null) { m_Type0 = a; m_Type1 = b; m_Type2 = c; }
-	}
-	public sealed class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 }

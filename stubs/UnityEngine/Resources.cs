@@ -19,13 +19,7 @@ namespace UnityEngine
 			var file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
 			return File.Exists(file) ? prefabs[path] = Prefab.Build(file) : null;
 		}
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			var o = Load(path);
-			return o is GameObject g && typeof(Component).IsAssignableFrom(systemTypeInstance) ? g.GetComponent(systemTypeInstance) : systemTypeInstance.IsInstanceOfType(o) ? o : null;
-		}
-		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-		public static AsyncOperation UnloadUnusedAssets() { prefabs.Clear(); return new AsyncOperation(); }
+		public static T Load<T>(string path) where T : Object => Load(path) as T;
 	}
 
 	// Builds a template GameObject (outside the scene: no Awake, not found by Find) from the prefab JSON.
@@ -63,14 +57,14 @@ namespace UnityEngine
 				{
 					var t = Find(c.GetProperty("type").GetString());
 					if (t == null) continue;
-					var comp = t == typeof(Transform) ? g.transform : g.AddComponent(t);
+					var comp = g.AddComponent(t);
 					if (c.TryGetProperty("fields", out var f)) todo.Add((comp, f));
 				}
 			if (e.TryGetProperty("children", out v))
 				foreach (var k in v.EnumerateArray()) Node(k, g.transform, todo);
 			return g;
 		}
-		// A field (public or private, in the type or its bases), else a settable property.
+		// A field, public or private, in the type or its bases.
 		static void Set(object o, string key, JsonElement v, GameObject root)
 		{
 			for (var t = o.GetType(); t != null; t = t.BaseType)
@@ -78,14 +72,12 @@ namespace UnityEngine
 				var f = t.GetField(key, All | BindingFlags.DeclaredOnly);
 				if (f != null) { f.SetValue(o, Value(v, f.FieldType, root)); return; }
 			}
-			var p = o.GetType().GetProperty(key, All);
-			if (p != null && p.CanWrite) p.SetValue(o, Value(v, p.PropertyType, root));
-			else Debug.LogError("Prefab: " + o.GetType().Name + " has no field " + key);
+			Debug.LogError("Prefab: " + o.GetType().Name + " has no field " + key);
 		}
 		static object Value(JsonElement v, Type t, GameObject root)
 		{
 			if (v.ValueKind == JsonValueKind.Null) return null;
-			if (t == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
+			if (t == typeof(string)) return v.GetString();
 			if (t.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(t, v.GetString()) : Enum.ToObject(t, v.GetInt64());
 			if (t == typeof(bool)) return v.GetBoolean();
 			if (t.IsPrimitive) return Convert.ChangeType(v.GetDouble(), t, CultureInfo.InvariantCulture);
@@ -114,7 +106,7 @@ namespace UnityEngine
 			var o = t == typeof(Color) ? new Color(0f, 0f, 0f) : Object.New(t);
 			if (v.ValueKind == JsonValueKind.Array)
 			{
-				// Vector2/3/4, Color, Rect...: the public fields in order.
+				// Vector3, Color...: the public fields in order.
 				var fs = t.GetFields(BindingFlags.Instance | BindingFlags.Public);
 				int i = 0;
 				foreach (var e in v.EnumerateArray()) { fs[i].SetValue(o, Value(e, fs[i].FieldType, root)); i++; }

@@ -5,27 +5,23 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum LogType { Error, Assert, Warning, Log, Exception }
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
-	public enum SystemLanguage { Chinese, English, French, German, Italian, Japanese, Korean, Portuguese, Russian, Spanish, ChineseSimplified, ChineseTraditional, Unknown }
+	public enum LogType { Error, Warning, Log, Exception }
+	public enum RuntimePlatform { IPhonePlayer, Android }
+	public enum SystemLanguage { Chinese, English, French, Japanese, Korean, ChineseSimplified, ChineseTraditional }
 
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static float unscaledTime { get; internal set; }
-		public static float realtimeSinceStartup => unscaledTime;
 		public static int frameCount { get; internal set; }
-		public static float timeScale { get; set; } = 1f;
 	}
 
 	public static class Debug
 	{
-		public static void Log(object message, Object context = null) => Emit(message, LogType.Log, null);
-		public static void LogWarning(object message, Object context = null) => Emit(message, LogType.Warning, null);
-		public static void LogError(object message, Object context = null) => Emit(message, LogType.Error, null);
-		public static void LogException(Exception exception, Object context = null) => Emit(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? "", exception);
+		public static void Log(object message) => Emit(message, LogType.Log, null);
+		public static void LogWarning(object message) => Emit(message, LogType.Warning, null);
+		public static void LogError(object message) => Emit(message, LogType.Error, null);
+		public static void LogException(Exception exception) => Emit(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? "", exception);
 		static void Emit(object message, LogType type, string stackTrace, Exception e = null)
 		{
 			var s = message == null ? "Null" : message.ToString();
@@ -52,50 +48,36 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage => EngineHost.SystemLanguage;
 		public static string productName => "Game";
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool isPlaying { get; private set; } = true;
-		public static bool isEditor => false;
 		public static void OpenURL(string url) => EngineHost.OpenedUrls.Add(url);
-		public static void Quit() => isPlaying = false;
-		internal static void Reset() { dataPath = null; isPlaying = true; targetFrameRate = -1; }
+		internal static void Reset() { dataPath = null; targetFrameRate = -1; }
 	}
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 640;
-		public static int height { get; private set; } = 1136;
-		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
+		public static int width => 640;
+		public static int height => 1136;
 	}
 
+	// No pointing device here: the mouse stays at the screen's origin.
 	public static class Input
 	{
-		public static Vector3 mousePosition { get; private set; }
-		public static int touchCount => 0;
-		public static bool GetMouseButton(int button) => false;
-		public static bool GetMouseButtonDown(int button) => false;
-		public static bool GetMouseButtonUp(int button) => false;
+		public static Vector3 mousePosition { get; }
 	}
 
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+		public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
 		public static void SetInt(string key, int value) => values[key] = value;
-		public static void SetFloat(string key, float value) => values[key] = value;
 		public static void SetString(string key, string value) => values[key] = value;
 		public static bool HasKey(string key) => values.ContainsKey(key);
 		public static void DeleteKey(string key) => values.Remove(key);
 		public static void DeleteAll() => values.Clear();
-		public static void Save() { }
 	}
 
 	public struct LayerMask
 	{
 		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
-		public int value;
-		public static implicit operator int(LayerMask m) => m.value;
-		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 		public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
 	}
 
@@ -103,22 +85,12 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) => origin + direction * distance;
-	}
-
-	public struct RaycastHit
-	{
-		public Vector3 point, normal;
-		public float distance;
-		public Collider collider;
-		public Transform transform => collider ? collider.transform : null;
 	}
 
 	// No physics here: rays and points hit nothing.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = -5) => false;
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -5) { hitInfo = default; return false; }
+		public static bool Raycast(Ray ray, float maxDistance) => false;
 	}
 
 	public static class Physics2D

@@ -41,8 +41,7 @@ namespace UnityEngine
 			set { localRotation = p is null ? value : Quaternion.Inverse(p.rotation) * value; }
 		}
 		public Vector3 lossyScale => p is null ? localScale : Vector3.Scale(p.lossyScale, localScale);
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 TransformPoint(Vector3 v)
 		{
 			v = localPosition + localRotation * Vector3.Scale(localScale, v);
@@ -53,15 +52,9 @@ namespace UnityEngine
 			v = Quaternion.Inverse(localRotation) * ((p is null ? v : p.InverseTransformPoint(v)) - localPosition);
 			return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
 		}
-		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-		{
-			if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.Euler(eulers);
-			else rotation = Quaternion.Euler(eulers) * rotation;
-		}
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
+		public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
 
 		public Transform root { get { var t = this; while (t.p is not null) t = t.p; return t; } }
-		public int childCount => kids.Count;
 		public int GetChildCount() => kids.Count;
 		public Transform GetChild(int index) => kids[index];
 		public Transform FindChild(string name) => Find(name);
@@ -72,7 +65,6 @@ namespace UnityEngine
 				if ((t = t.kids.Find(k => k.go.name == s)) is null) return null;
 			return t;
 		}
-		public void DetachChildren() { foreach (var t in kids.ToArray()) t.SetParent(null); }
 		public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 	}
 }
