@@ -1,20 +1,10 @@
 // 戦闘用の体力(AP/SP)の状態とそのお知らせ.
 public class BattleStateManager
 {
-	private static BattleStateManager _instance;
+	public static readonly BattleStateManager Instance = new BattleStateManager();
 
-	public static BattleStateManager Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new BattleStateManager();
-			return _instance;
-		}
-	}
-
-	public bool getIsAPFull { get; set; }
-	public bool getIsSPFull { get; set; }
+	public bool getIsAPFull { get; private set; }
+	public bool getIsSPFull { get; private set; }
 	private bool _spMsgVisible;
 
 	public bool isSetFullSP()

@@ -3,8 +3,6 @@ using UnityEngine;
 // The rarity effect over a rewarded card: shown and its animation played by play().
 public class CardRarityEffect : MonoBehaviour
 {
-	public GachaResultParams.RareType rareType;
-
 	public void play()
 	{
 		NGUITools.SetActive( gameObject, true );

@@ -7,8 +7,6 @@ public static class CardRarityEffectExtension
 	{
 		effectObj.name = "RarityEffect_" + type;
 		effectObj.transform.parent = parent.transform;
-		CardRarityEffect effect = effectObj.AddComponent<CardRarityEffect>();
-		effect.rareType = type;
-		return effect;
+		return effectObj.AddComponent<CardRarityEffect>();
 	}
 }

@@ -153,9 +153,9 @@ public enum DP_RESULT
 	SND_OK = 0,
 	SND_NOT_ALLOW_ENTER = 1,
 	SND_NOTICE,
-	NORMAL = 2000,
-	MAINTENANCE,
-	COMPLATE,
+	NORMAL = OK,
+	MAINTENANCE = ERR_API_MAINTENANCE,
+	COMPLATE = 2000,
 	Information_Alert,
 	Information_Accepted,
 	Information_Disabled

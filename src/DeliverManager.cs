@@ -35,7 +35,7 @@ public class DeliverManager : MonoBehaviour
 	public static bool ReqSetUserAndGetGuild(System.Action<WebAPI.Response> callback, List<MyRoomUser> users, List<int> needFlags, List<int> idList)
 	{
 		return Request("SetUserAndGetGuild", delegate {
-			WebAPI.Response res = GameServer.SetUserAndGetGuild(users, needFlags, idList);
+			WebAPI.Response res = GameServer.SetUserAndGetGuild(users, idList);
 			WebAPI.Response.UserGuild guild = res as WebAPI.Response.UserGuild;
 			if (guild != null)
 				MeigewwwParam.SetCurrentGuild(guild.channel_id, guild.chat_player_id);

@@ -1,17 +1,7 @@
 // ゲームの状態. ログイン済みならプレイ可能です.
 public class GameStateManager
 {
-	private static GameStateManager _instance;
-
-	public static GameStateManager Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new GameStateManager();
-			return _instance;
-		}
-	}
+	public static readonly GameStateManager Instance = new GameStateManager();
 
 	public bool isGamePlayable()
 	{

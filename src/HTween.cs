@@ -37,17 +37,15 @@ public static class HTween
 			int i = Mathf.Min((int)pos, track.keys.Count - 2);
 			Vector3 value = Vector3.Lerp(track.keys[i], track.keys[i + 1], pos - i);
 			if (track.property == "position") target.localPosition = value;
-			else if (track.property == "scale") target.localScale = value;
 		}
 	}
 
-	public static Runner Start(Transform target, Track track)
+	public static void Start(Transform target, Track track)
 	{
 		// 対象が非アクティブでも進むよう専用オブジェクトで動かす
 		Runner runner = new GameObject("HTween").AddComponent<Runner>();
 		runner.target = target;
 		runner.track = track;
 		runner.Apply(0f);
-		return runner;
 	}
 }

@@ -4,17 +4,7 @@ using System.Collections.Generic;
 // 時間回復(AP/コンテニュー体力)の全回復までの情報.
 public class ItemRecoverInfo
 {
-	private static ItemRecoverInfo _instance;
-
-	public static ItemRecoverInfo Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new ItemRecoverInfo();
-			return _instance;
-		}
-	}
+	public static readonly ItemRecoverInfo Instance = new ItemRecoverInfo();
 
 	//全回復がまだ先なら通知が必要
 	public bool isNeedNotify( ITEMUSE_TYPE type, Dictionary<ITEMUSE_TYPE, DateTime> items )

@@ -4,17 +4,7 @@ using UnityEngine;
 // ログ([LMC]:a:b:c:d)で受け取ったマスター情報を端末内(persistentDataPath)に残すキャッシュ.
 public class LocalMasterCache
 {
-	private static LocalMasterCache _instance;
-
-	public static LocalMasterCache Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new LocalMasterCache();
-			return _instance;
-		}
-	}
+	public static readonly LocalMasterCache Instance = new LocalMasterCache();
 
 	public void Append( string table, string key, string column, string value )
 	{

@@ -1,17 +1,7 @@
 // ローカル通知の管理. 通知プラグイン(VoltLib)へ受け渡します.
 public class NotificationWrapper
 {
-	private static NotificationWrapper _instance;
-
-	public static NotificationWrapper Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new NotificationWrapper();
-			return _instance;
-		}
-	}
+	public static readonly NotificationWrapper Instance = new NotificationWrapper();
 
 	public void controlLocalNotification( bool enable )
 	{

@@ -11,8 +11,8 @@ public class PanelBook : MonoBehaviour
 		Right,
 	}
 
-	public const float FLIP_TIME = 0.5f;		// 1回の演出の時間
-	public const float AUTO_FLIP_SPEED = 30f;	// これより速いドラッグは最後までめくる
+	private const float FLIP_TIME = 0.5f;		// 1回の演出の時間
+	private const float AUTO_FLIP_SPEED = 30f;	// これより速いドラッグは最後までめくる
 
 	public CoverTween _coverTween;
 

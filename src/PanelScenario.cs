@@ -14,10 +14,7 @@ public class PanelScenario : PanelScenarioBase
 		Prologue,
 	}
 
-	public const string SCENARIO_SCENE = "SCENARIO";
-	public const string DRAMA_SCENE = "DRAMA";
-
-	public bool LeftPagesHidden { get; private set; }
+	private bool _leftPagesHidden;
 
 	// このページを今のイベントデータにする
 	public void Initialize(GameObject parentObj)
@@ -27,16 +24,16 @@ public class PanelScenario : PanelScenarioBase
 
 	public void HideLeftPages(bool hide)
 	{
-		LeftPagesHidden = hide;
+		_leftPagesHidden = hide;
 	}
 
 	public void PlayScenario()
 	{
-		GameSection.ChangeStayScene(SCENARIO_SCENE);
+		GameSection.ChangeStayScene("SCENARIO");
 	}
 
 	public void PlayDrama(EventState state)
 	{
-		GameSection.ChangeEvent(DRAMA_SCENE, state);
+		GameSection.ChangeEvent("DRAMA", state);
 	}
 }

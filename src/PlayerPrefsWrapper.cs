@@ -3,17 +3,7 @@ using UnityEngine;
 // PlayerPrefs への読み書きの窓口.
 public class PlayerPrefsWrapper
 {
-	private static PlayerPrefsWrapper _instance;
-
-	public static PlayerPrefsWrapper Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new PlayerPrefsWrapper();
-			return _instance;
-		}
-	}
+	public static readonly PlayerPrefsWrapper Instance = new PlayerPrefsWrapper();
 
 	public int GetInt( string key )
 	{

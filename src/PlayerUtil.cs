@@ -3,8 +3,8 @@ using System.Collections.Generic;
 // プレイヤー関連の便利関数
 public static class PlayerUtil
 {
-	// おすすめプレイヤー(空なら次に取り直す)
-	public static readonly List<Player> RecommendPlayers = new List<Player>();
+	// おすすめプレイヤーのキャッシュ
+	private static readonly List<Player> RecommendPlayers = new List<Player>();
 
 	// 送信用に今のユーザー情報を写す
 	public static User GetNewUserParam()

@@ -8,8 +8,7 @@ public static class SoundManager
 	{
 		BGM,
 		SE,
-		Voice,
-		Max
+		Voice
 	}
 
 	public static float[] AudioSetting = { 1f, 1f, 1f };	// 0～1 (AUDIO_TYPE順)

@@ -6,18 +6,9 @@ namespace SoundResourceLoader
 	// 読み込んだサウンドリソースのキャッシュ.
 	public class SoundResourceLoader
 	{
-		private static SoundResourceLoader _instance;
 		private readonly Dictionary<string, AudioClip> _bgmCache = new Dictionary<string, AudioClip>();
 
-		public static SoundResourceLoader Instance
-		{
-			get
-			{
-				if( _instance == null )
-					_instance = new SoundResourceLoader();
-				return _instance;
-			}
-		}
+		public static readonly SoundResourceLoader Instance = new SoundResourceLoader();
 
 		public void clearBGMCache()
 		{

@@ -150,7 +150,7 @@ public class StatusGage : MonoBehaviour
 										_sprFrame.color = frameColor;
 
 										// ハットマークに切り替え
-										if (_widgetType == eCharaType.Enemy) _sprHP.spriteName = Config.GAGE_HAT_NAME;
+										if (_widgetType == eCharaType.ENEMY) _sprHP.spriteName = Config.GAGE_HAT_NAME;
 
 										break;
 

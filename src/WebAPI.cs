@@ -26,7 +26,6 @@ public class WebAPI
 		{
 			public int channel_id;
 			public int chat_player_id;
-			public User user;
 		}
 	}
 }

@@ -1,7 +1,7 @@
 public enum eCharaType
 {
 	PLAYER,
-	Enemy,
+	ENEMY,
 	ALL,
 	MAX = 2
 }

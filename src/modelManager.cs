@@ -16,19 +16,9 @@ public class modelManager
 		}
 	}
 
-	private static modelManager _instance;
-
 	public Store store = new Store();
 
-	public static modelManager Instance
-	{
-		get
-		{
-			if( _instance == null )
-				_instance = new modelManager();
-			return _instance;
-		}
-	}
+	public static readonly modelManager Instance = new modelManager();
 
 	//読み込んだデータを全て捨てる
 	public void cleanupData()

@@ -1,8 +1,6 @@
 // プロジェクト共通の便利関数
 public static class pjUtil
 {
-	public const string MAP_SCENE = "MAP";
-
 	// マップへ移る(マップ種別・エリア・街を引き継ぐ)
 	public static void TransitionToMap(SeqMap.MapType mapType, int areaId, int townId)
 	{
@@ -10,6 +8,6 @@ public static class pjUtil
 		data["MapType"] = (int)mapType;
 		data["AreaID"] = areaId;
 		data["TownID"] = townId;
-		GameSection.ChangeEvent(MAP_SCENE, data);
+		GameSection.ChangeEvent("MAP", data);
 	}
 }

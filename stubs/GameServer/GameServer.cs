@@ -1,10 +1,10 @@
-// Stand-in for the game's servers: one in-process server that keeps the user, voice setting and scenario flags it is sent and refuses what its rules refuse.
+// Stand-in for the game's servers: one in-process server that keeps the user and voice setting it is sent and refuses what its rules refuse.
 using System.Collections.Generic;
 
 public static class GameServer
 {
-	public const int NAME_MIN = 1;
-	public const int NAME_MAX = 6;
+	const int NAME_MIN = 1;
+	const int NAME_MAX = 6;
 	public const int VOICE_SUB = 0;
 	public const int VOICE_DEFAULT = 1;
 
@@ -15,26 +15,16 @@ public static class GameServer
 	// The user's story progress kept by the server.
 	public static int StoryID;
 
-	private static readonly Dictionary<int, bool> _scenarioSkip = new Dictionary<int, bool>();
-
 	public static User UserData { get; private set; }
 	public static int VoiceChara { get; private set; } = VOICE_DEFAULT;
 
-	public static bool IsScenarioSkipped(int eventId)
-	{
-		bool skip;
-		return _scenarioSkip.TryGetValue(eventId, out skip) && skip;
-	}
-
-	public static WebAPI.Response SetUserAndGetGuild(List<MyRoomUser> users, List<int> needFlags, List<int> ids)
+	public static WebAPI.Response SetUserAndGetGuild(List<MyRoomUser> users, List<int> ids)
 	{
 		if (Maintenance) return Error(DP_RESULT.MAINTENANCE);
 		User user = users[0].user;
 		if (user.name == null || user.name.Length < NAME_MIN || user.name.Length > NAME_MAX) return Error(DP_RESULT.ERR_USER_INVALID_NAME);
 		UserData = new User { name = user.name, hero_name = user.hero_name };
-		WebAPI.Response.UserGuild res = new WebAPI.Response.UserGuild { result = DP_RESULT.NORMAL, channel_id = ids[0], chat_player_id = ids.Count > 1 ? ids[1] : 0 };
-		if (needFlags.Contains((int)DeliverConst.BitFlag.USER_RESULT.USER)) res.user = UserData;
-		return res;
+		return new WebAPI.Response.UserGuild { result = DP_RESULT.NORMAL, channel_id = ids[0], chat_player_id = ids.Count > 1 ? ids[1] : 0 };
 	}
 
 	public static WebAPI.Response DialogueVoiceChange(DialogueVoiceChangeRequest req)
@@ -53,10 +43,9 @@ public static class GameServer
 		return new WebAPI.Response { result = DP_RESULT.NORMAL };
 	}
 
-	public static WebAPI.Response SetScenario(int eventId, bool skip)
+	public static WebAPI.Response SetScenario()
 	{
 		if (Maintenance) return Error(DP_RESULT.MAINTENANCE);
-		_scenarioSkip[eventId] = skip;
 		return new WebAPI.Response { result = DP_RESULT.NORMAL };
 	}
 
@@ -72,7 +61,6 @@ public static class GameServer
 		StoryID = 0;
 		UserData = null;
 		VoiceChara = VOICE_DEFAULT;
-		_scenarioSkip.Clear();
 	}
 
 	private static WebAPI.Response Error(DP_RESULT result)

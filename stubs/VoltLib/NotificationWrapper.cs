@@ -5,7 +5,7 @@ namespace VoltLib
 {
 	public static class NotificationWrapper
 	{
-		public class Notification
+		class Notification
 		{
 			public int seconds;
 			public string message, data, title;
@@ -14,9 +14,9 @@ namespace VoltLib
 		public const string DEFAULT_TITLE = "Notification";
 
 		public static bool Enabled = true;
-		public static readonly Dictionary<int, Notification> Scheduled = new Dictionary<int, Notification>();
-		public static int LocalizedLanguage;
-		public static int Badge;
+		static readonly Dictionary<int, Notification> Scheduled = new Dictionary<int, Notification>();
+		static int LocalizedLanguage;
+		static int Badge;
 		// Set by the host when the app is opened from a notification.
 		public static bool ReceivedLocalNotification;
 		// How often the app handed its notifications to the device (on quit).
