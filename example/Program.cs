@@ -1,19 +1,30 @@
 // The start: does the engine's part for the boot scene (a main camera and the AppInit object),
 // then runs the frame loop for 200 s of game time at 30 frames a second; the game's log is printed.
+// With the argument "option" it loads the option scene instead, runs it for 3 s and prints the menus shown.
 using System;
+using System.Linq;
 using UnityEngine;
 
 static class Program
 {
-	static void Main()
+	static void Main(string[] args)
 	{
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<AudioListener>();
+		const int fps = 30;
+		if (args.Length > 0 && args[0] == "option")
+		{
+			OptionScene.Load();
+			for (int frame = 0; frame < 3 * fps; frame++)
+				EngineHost.Step(1f / fps);
+			PanelOption option = UnityEngine.Object.FindObjectOfType<PanelOption>();
+			Console.WriteLine("Option menus shown: " + string.Join(", ", option._objMenus.Where(menu => menu.activeInHierarchy).Select(menu => menu.name)));
+			return;
+		}
 		new GameObject("AppInit").AddComponent<AppInit>();
 
-		const int fps = 30;
 		for (int frame = 0; frame < 200 * fps; frame++)
 			EngineHost.Step(1f / fps);
 		Console.WriteLine("Game time: " + Time.time + " s, frames: " + Time.frameCount);

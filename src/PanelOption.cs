@@ -154,7 +154,7 @@ public partial class PanelOption : MonoBehaviour
 						SystemUI.LoadingWindow.BringIn();
 					}
 				}
-				SystemUI.ShowCommonDialog(Localization.Get("NicknameChange_Success"), null).SetCallback(delegate(bool ok) { _btnChangeName.isEnabled = true; });
+				SetCommonDialog(Localization.Get("NicknameChange_Success"));
 				PlayerUtil.UpdateRecommendPlayers(false);
 				break;
 			default:
@@ -417,8 +417,7 @@ public partial class PanelOption : MonoBehaviour
 	{
 		if(_curType == OptionType.Download && _panelDownload != null && !_panelDownload.IsFinished())
 		{
-			GameSection.SetEventData(SystemUI.ShowCommonDialog(Localization.Get("Download_CancelConfirm"), null));
-			PanelCommonDialog panel = GameSection.GetEventData() as PanelCommonDialog;
+			PanelCommonDialog panel = SystemUI.ShowCommonDialog(Localization.Get("Download_CancelConfirm"), null);
 			panel.SetCallback( delegate(bool ret) {
 				if(ret)
 				{
@@ -442,8 +441,7 @@ public partial class PanelOption : MonoBehaviour
 	{
 		if(_curType == OptionType.IssueID && _panelIssueID != null)
 		{
-			GameSection.SetEventData(SystemUI.ShowCommonDialog(Localization.Get("IssueID_CancelConfirm"), null));
-			PanelCommonDialog panel = GameSection.GetEventData() as PanelCommonDialog;
+			PanelCommonDialog panel = SystemUI.ShowCommonDialog(Localization.Get("IssueID_CancelConfirm"), null);
 			panel.SetCallback( delegate(bool ret) {
 				if(ret)
 				{

@@ -52,9 +52,16 @@ public class PanelSoundSetting : MonoBehaviour {
 	void Start () {
 	}
 	
-	// ページが表示されたら設定の保存を受け付ける
+	// ページが表示されたら今の設定とボイスの選択を出し、設定の保存を受け付ける
 	void OnEnable()
 	{
+		_volBGM.sliderValue = SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.BGM];
+		_volSE.sliderValue = SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.SE];
+		_volVoice.sliderValue = SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.Voice];
+		OnBGMSliderChange(_volBGM.sliderValue);
+		OnSESliderChange(_volSE.sliderValue);
+		OnVoiceSliderChange(_volVoice.sliderValue);
+		SetDefaultVoice();
 		_bInit = true;
 	}
 	

@@ -53,6 +53,9 @@ public class SeqOption : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
+				SetOptionPanel ();
+				_panelBook.SetFinishCallback (delegate { _effectState = EffectState.PageFadeIn; });
+				_panelBook.PlayOpenBook ();
 		}
 
 		void OnEnable ()
@@ -213,10 +216,10 @@ public class SeqOption : MonoBehaviour
 		{
 				_type = ContentsType.Option;
 				if (_panelOption == null) {
-						GameObject obj = NGUITools.AddChild (_nullBookContents);
+						GameObject obj = NGUITools.AddChild (_nullBookContents, Resources.Load ("UI/PanelOption") as GameObject);
 						NGUITools.SetLayer (obj, gameObject.layer);
 						obj.name = "PanelOption";
-						_panelOption = obj.AddComponent<PanelOption> ();
+						_panelOption = obj.GetComponent<PanelOption> ();
 						// sceneから引き継ぎ可能なデータのみ、ここで入れるとして残す
 						_panelOption.Initialize (gameObject);
 

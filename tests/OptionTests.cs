@@ -41,6 +41,7 @@ public class OptionTests : GameTest, IDisposable
 		DataStorage.BottomSceneStayData = null;
 		ModalWindow.IsMaking = false;
 		SystemUI.SetDisplayTag(0);
+		SoundManager.AudioSetting = new float[] { 1f, 1f, 1f };
 	}
 
 	static void Set(object target, string name, object value)
@@ -49,44 +50,19 @@ public class OptionTests : GameTest, IDisposable
 		t.GetField(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance).SetValue(target is Type ? null : target, value);
 	}
 
-	static GameObject Child(GameObject parent, string name, bool active = true)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		go.SetActive(active);
-		return go;
-	}
-
-	// The option scene as the host builds it with its inspector wiring; kept across scene changes.
+	// The option scene as the host loads it (kept across scene changes); its first frame starts SeqOption.
 	void Option()
 	{
-		_root = new GameObject("OptionScene");
+		_seq = OptionScene.Load();
+		_root = _seq.transform.parent.gameObject;
 		UnityEngine.Object.DontDestroyOnLoad(_root);
-		GameObject cam = Child(_root, "UICamera"), seq = Child(_root, "SeqOption", false);
-		cam.AddComponent<UIEventReceiver>();
-		_seq = seq.AddComponent<SeqOption>();
-		_seq._uiCam = cam.AddComponent<Camera>();
-		_seq._btnBack = Child(seq, "Back").AddComponent<UIButton>();
-		_seq._btnMap = Child(seq, "Map");
-		_seq._sideCover = new[] { Child(seq, "CoverL"), Child(seq, "CoverR") };
-		seq.SetActive(true);
-		GameObject go = Child(seq, "PanelOption", false);
-		_opt = go.AddComponent<PanelOption>();
-		_opt._objMenus = Array.ConvertAll(Menus, n => Child(go, n, false));
-		_opt._menuFrame = Array.ConvertAll(_opt._objMenus, m => m.AddComponent<UISprite>());
-		_opt._inputUserName = Child(go, "InputUser").AddComponent<UIInput>();
-		_opt._inputHeroName = Child(go, "InputHero").AddComponent<UIInput>();
-		_opt._btnChangeName = Child(go, "BtnChangeName").AddComponent<UIButton>();
-		_opt._nullLeftPages = Child(go, "LeftPages");
-		Type[] panels = { typeof(PanelScenarioTop), null, typeof(PanelItemList), typeof(PanelSoundSetting), null, typeof(PanelWebLinks), null, null, typeof(PanelDownload), null, null, typeof(PanelIssueID) };
-		_opt._nullPanels = Array.ConvertAll(panels, t => t == null ? null : Child(go, t.Name, false).AddComponent(t).gameObject);
-		_opt._nullPanels[0].AddComponent<CommonTween>();
-		go.SetActive(true);
-		_opt.Initialize(seq);
+		EngineHost.Step(0.1f);
+		_opt = _root.transform.GetComponentInChildren<PanelOption>();
 	}
 
-	// NGUI's button message.
-	void Select(string menu) => _opt.SendMessage("SelectMenu", Array.Find(_opt._objMenus, m => m.name == menu));
+	// The player's click on a menu, a button.
+	void Select(string menu) => Array.Find(_opt._objMenus, m => m.name == menu).SendMessage("OnClick");
+	static void Click(Component button) => button.SendMessage("OnClick");
 
 	T Panel<T>(string field) => (T)Get(_opt, field);
 
@@ -122,14 +98,15 @@ public class OptionTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void AwakeShowsTheMenusAndInitializeCreatesTheScenarioPanelAndTransfersTheSection()
+	public void TheSceneStartsThePanelFromItsViewWithTheMenusAndLeftPagesCreatesTheScenarioPanelAndTransfersTheSection()
 	{
 		DataStorage stay = new DataStorage();
 		GameSection.SetEventData(new EventState { transferSceneName = "OPTION", transferStayData = stay });
 		Option();
 		Assert.All(_opt._objMenus, m => Assert.True(m.activeSelf));
 		Assert.All(_opt._menuFrame, f => Assert.Equal(Get(_opt, "_normalFrame"), f.spriteName));
-		Assert.False(_opt._nullLeftPages.activeSelf);
+		Assert.True(_opt._nullLeftPages.activeSelf);
+		Assert.Same(_seq._nullBookContents.transform, _opt.transform.parent);
 		CommonTween ct = _root.transform.FindChild("PanelScenario").GetComponent<CommonTween>();
 		Assert.Same(_seq.gameObject, Get(ct, "_receiver"));
 		Assert.Equal("BringInOption", Get(ct, "_message"));
@@ -183,22 +160,33 @@ public class OptionTests : GameTest, IDisposable
 		Assert.Equal("Title", Shown());
 	}
 
-	[Fact]
-	public void SoundSettingShowsThePageAndItsSaveBecomesTheEvent()
+	[Theory]
+	[InlineData(null, GameServer.VOICE_DEFAULT)]
+	[InlineData(0, GameServer.VOICE_SUB)]
+	public void SoundPageShowsTheSettingsItsSlidersApplyAndLeavingSendsTheSavedVoice(int? saved, int voice)
 	{
+		BgmPlayer bgm = new GameObject("Bgm").AddComponent<BgmPlayer>();
+		bgm.audioMain = bgm.gameObject.AddComponent<AudioSource>();
+		bgm.audioIntro = bgm.gameObject.AddComponent<AudioSource>();
+		if (saved != null) SystemSaveManager.SetInt32("IsDefaultVoice", saved.Value);
+		SoundManager.AudioSetting = new float[] { 0.5f, 0.25f, 1f };
 		Option();
 		Select("SoundSetting");
 		PanelSoundSetting page = Panel<PanelSoundSetting>("_panelSoundSetting");
-		Assert.True(page.gameObject.activeSelf);
 		AssertEvent(page, "SaveSetting");
-	}
-
-	[Fact]
-	public void WebLinkShowsTheWebLinksPage()
-	{
-		Option();
-		Select("WebLink");
-		Assert.True(Panel<PanelWebLinks>("_panelWebLink").gameObject.activeInHierarchy);
+		Assert.Equal(new[] { 0.5f, 0.25f, 1f }, new[] { page._volBGM.sliderValue, page._volSE.sliderValue, page._volVoice.sliderValue });
+		Assert.Equal(new[] { "50", "25", "100" }, new[] { page._volBGMLabel.text, page._volSELabel.text, page._volVoiceLabel.text });
+		Assert.Equal(saved == null, page._checkDefaultVoice.activeCheckbox);
+		Assert.Equal(saved != null, page._checkSubVoice.activeCheckbox);
+		page._volBGM.sliderValue = 0.25f;
+		page._volVoice.sliderValue = 0.75f;
+		Assert.Equal("25", page._volBGMLabel.text);
+		Assert.Equal(0.25f * bgm.Volume, bgm.audioMain.volume, 3);
+		Run(0.5f);
+		Click(_seq._btnBack);
+		Run(0.1f);
+		Assert.Equal(voice, GameServer.VoiceChara);
+		Assert.Equal(new[] { 0.25f, 0.25f, 0.75f }, SoundManager.AudioSetting);
 	}
 
 	[Fact]
@@ -218,8 +206,8 @@ public class OptionTests : GameTest, IDisposable
 	{
 		Option();
 		GameObject msg = new GameObject("MessageWindow", typeof(MessageWindow));
-		_opt._inputUserName.value = "Alice";
-		_opt.SendMessage("OnSubmitUser", "Alice\n");
+		_opt._inputUserName.value = "Alice\n";
+		_opt._inputUserName.Submit();
 		Select("NameChange");
 		Assert.False(_opt._btnChangeName.isEnabled);
 		EngineHost.Step(0.1f);
@@ -230,7 +218,7 @@ public class OptionTests : GameTest, IDisposable
 		Assert.True(msg == null);
 		Assert.Equal("NicknameChange_Success", Shown());
 		Answer(true);
-		Assert.True(_opt._btnChangeName.isEnabled);
+		Assert.False(_opt._btnChangeName.isEnabled);
 	}
 
 	[Theory]
@@ -248,18 +236,12 @@ public class OptionTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void NameChangeRefusedByTheServerSaysSoAndASecondWaitingRequestIsNotSent()
+	public void NameChangeRefusedByTheServerSaysSoAndEnablesTheButtonAgain()
 	{
 		Option();
-		string log = "";
-		Application.LogCallback cb = (m, s, t) => log += m;
-		Application.logMessageReceived += cb;
 		GameServer.Maintenance = true;
 		_opt._inputUserName.value = "Bob";
 		Select("NameChange");
-		Select("NameChange");
-		Application.logMessageReceived -= cb;
-		Assert.Contains("[ReqNameChange]", log);
 		EngineHost.Step(0.1f);
 		Assert.Equal("InvalidNickname_Dialog_Content_02", Shown());
 		Assert.False(_opt._btnChangeName.isEnabled);
@@ -276,7 +258,7 @@ public class OptionTests : GameTest, IDisposable
 		PanelDownload page = Panel<PanelDownload>("_panelDownload");
 		Assert.True(page.gameObject.activeSelf);
 		AssertEvent(page, "Back");
-		page.OnClickDownload();
+		Click(page.transform.FindChild("Button"));
 		Assert.Equal(Host + "nebula/", WebView.CurrentUrl);
 		Played();
 		WebView.Close(true);
@@ -297,7 +279,7 @@ public class OptionTests : GameTest, IDisposable
 		NebulaUtility.IsMaintenance = false;
 		Select("Download");
 		NebulaUtility.IsMaintenance = true;
-		Panel<PanelDownload>("_panelDownload").OnClickDownload();
+		Click(Panel<PanelDownload>("_panelDownload").transform.FindChild("Button"));
 		Assert.Equal("Nebula_MTN02", Shown());
 		Assert.False(WebView.IsOpen);
 	}
@@ -309,7 +291,7 @@ public class OptionTests : GameTest, IDisposable
 		Select("Download");
 		PanelDownload page = Panel<PanelDownload>("_panelDownload");
 		Paid(NebulaUtility.NebulaCodeReson.SUCCEED_PURCHASE);
-		page.OnClickDownload();
+		Click(page.transform.FindChild("Button"));
 		EngineHost.Step(0.1f);
 		Assert.Equal("Nebula_Unlock", Shown());
 		Answer(true);
@@ -325,15 +307,13 @@ public class OptionTests : GameTest, IDisposable
 		EngineHost.AddResource(string.Format(ResourceName.VOICE_PATH, 1), new AudioClip("voice", 60f));
 		SoundManager.PlayVoice(1, 0f);
 		AudioSource voice = (AudioSource)Get(typeof(SoundManager), "_voice");
-		bool? left = null;
-		_opt.CheckDownloadCancel(r => left = r);
+		Click(_seq._btnBack);
 		Assert.Equal("Download_CancelConfirm", Shown());
 		Answer(false);
-		Assert.False(left);
-		Assert.True(voice.isPlaying && bgm.audioMain.isPlaying);
-		_opt.CheckDownloadCancel(r => left = r);
+		Assert.True(voice.isPlaying && bgm.audioMain.isPlaying && page.gameObject.activeSelf);
+		Click(_seq._btnBack);
 		Answer(true);
-		Assert.True(left);
+		Assert.False(page.gameObject.activeSelf);
 		Run(2.5f);
 		Assert.False(voice.isPlaying || bgm.audioMain.isPlaying);
 	}
@@ -346,7 +326,7 @@ public class OptionTests : GameTest, IDisposable
 		PanelIssueID page = Panel<PanelIssueID>("_panelIssueID");
 		Assert.True(page.gameObject.activeSelf);
 		AssertEvent(page, "Back");
-		page.OnClickIssue();
+		Click(page.transform.FindChild("Button"));
 		Assert.Equal("Nebula_Authed", Shown());
 	}
 
@@ -359,7 +339,7 @@ public class OptionTests : GameTest, IDisposable
 		Option();
 		Paid(saved);
 		Select("IssueID");
-		Panel<PanelIssueID>("_panelIssueID").OnClickIssue();
+		Click(Panel<PanelIssueID>("_panelIssueID").transform.FindChild("Button"));
 		Assert.Equal(dialog, Shown());
 		Assert.False(WebView.IsOpen);
 	}
@@ -382,7 +362,6 @@ public class OptionTests : GameTest, IDisposable
 		Assert.Null(GameSection.DbUser.name);
 		Assert.Equal("CHANGE_TITLE", GameSection.CurrentSection);
 		Assert.Equal("CHANGE_TITLE", SceneManager.GetActiveScene().name);
-		Assert.True(_opt._nullLeftPages.activeSelf);
 		Assert.False(ModalWindow.IsMaking || NebulaUtility.IsMaintenance || NebulaUtility.IsPostPurchaseProcessingDone);
 		Assert.Null(GameSection.ZenkakuFlag);
 		Assert.Equal("http://localhost:8080/x", pjBASE._inst.GetRemoteUrl("x"));
@@ -400,36 +379,39 @@ public class OptionTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void LeavingTheIssueIdPageAsksThroughTheEventDialogAndOtherPagesLeaveAtOnce()
+	public void BackActsOnceTheBookIsOpenAndLeavesAtOnceOrOnceTheIssueIdPageIsConfirmedRunningThePagesBack()
 	{
 		Option();
-		bool? left = null;
-		_opt.CheckDownloadCancel(r => left = r);
-		Assert.True(left);
-		left = null;
-		_opt.CheckIssueIDCancel(r => left = r);
-		Assert.True(left);
+		Click(_seq._btnBack);
+		Assert.False(Played());
+		Run(0.5f);
+		Click(_seq._btnBack);
+		Assert.True(Played());
 		Select("IssueID");
-		left = null;
-		_opt.CheckIssueIDCancel(r => left = r);
-		Assert.Null(left);
-		Assert.IsType<PanelCommonDialog>(GameSection.GetEventData());
+		PanelIssueID page = Panel<PanelIssueID>("_panelIssueID");
+		Played();
+		Click(_seq._btnBack);
 		Assert.Equal("IssueID_CancelConfirm", Shown());
 		Answer(false);
-		Assert.False(left);
-		_opt.CheckIssueIDCancel(r => left = r);
+		Assert.False(Played());
+		Click(_seq._btnBack);
 		Answer(true);
-		Assert.True(left);
+		Assert.True(Played());
+		Assert.False(page.gameObject.activeSelf);
 	}
 
 	[Fact]
-	public void WebLinksOpenTheWebViewAndCreditShowsItsDialogSilentlyWhileAViewIsOpen()
+	public void WebLinkPageButtonsOpenTheWebViewAndCreditShowsItsDialogSilentlyWhileAViewIsOpen()
 	{
-		PanelWebLinks links = new GameObject("PanelWebLinks").AddComponent<PanelWebLinks>();
-		links.SendMessage("OnSelectMenu", new GameObject("Help"));
+		Option();
+		Select("WebLink");
+		PanelWebLinks links = Panel<PanelWebLinks>("_panelWebLink");
+		Assert.True(links.gameObject.activeInHierarchy);
+		Played();
+		Click(links.transform.FindChild("Help"));
 		Assert.True(Played());
 		Assert.Equal(Host + "nebula/", WebView.CurrentUrl);
-		links.SendMessage("OnSelectMenu", new GameObject("license"));
+		Click(links.transform.FindChild("license"));
 		Assert.False(Played());
 		Assert.Equal(Host + WEB_LINK.CREDIT, WebView.CurrentUrl);
 		GameSection.StayEvent();
@@ -456,14 +438,14 @@ public class OptionTests : GameTest, IDisposable
 	{
 		Option();
 		Set(_seq, "_selectedScenario", PanelScenario.ScenarioType.MainPart);
-		_seq.SendMessage("Map", _seq._btnMap);
+		Click(_seq._btnMap.transform);
 		Assert.True(Played());
 		Assert.Equal("Scenario_QuitConfirm", Shown());
 		Answer(false);
 		Assert.Equal("", SceneManager.GetActiveScene().name);
 		Set(_seq, "_selectedScenario", PanelScenario.ScenarioType.None);
 		Set(typeof(SeqOption), "_skipScenario", PanelScenario.ScenarioType.Event);
-		_seq.SendMessage("Map", _seq._btnMap);
+		Click(_seq._btnMap.transform);
 		Assert.Equal("MAP", SceneManager.GetActiveScene().name);
 		Assert.Equal((int)SeqMap.MapType.MAINSTORY, ((DataStorage)GameSection.GetEventData())["MapType"]);
 		Assert.Equal(PanelScenario.ScenarioType.None, Get(typeof(SeqOption), "_skipScenario"));

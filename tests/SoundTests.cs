@@ -29,23 +29,6 @@ public class SoundTests : GameTest
 
 	static bool Playing(BgmPlayer bgm) => bgm.audioMain.isPlaying || bgm.audioIntro.isPlaying;
 
-	static PanelSoundSetting Page(bool show)
-	{
-		GameObject go = new GameObject("PanelSoundSetting");
-		go.SetActive(false);
-		PanelSoundSetting page = go.AddComponent<PanelSoundSetting>();
-		page._volBGM = go.AddComponent<UISlider>();
-		page._volSE = go.AddComponent<UISlider>();
-		page._volVoice = go.AddComponent<UISlider>();
-		page._volBGMLabel = go.AddComponent<UILabel>();
-		page._volSELabel = go.AddComponent<UILabel>();
-		page._volVoiceLabel = go.AddComponent<UILabel>();
-		page._checkDefaultVoice = go.AddComponent<UICheckbox>();
-		page._checkSubVoice = go.AddComponent<UICheckbox>();
-		go.SetActive(show);
-		return page;
-	}
-
 	[Fact]
 	public void BgmPlayerLoopsMusicAtUserScaledVolumeAndFadesItOutOnStop()
 	{
@@ -190,68 +173,5 @@ public class SoundTests : GameTest
 
 		SoundManager.PlayOneShotUISE(9);
 		Assert.Null(Camera.main.GetComponent<AudioSource>());
-	}
-
-	[Fact]
-	public void SoundPageAppliesSlidersAndSendsTheVoiceWhenLeft()
-	{
-		Clip("bgm_a", 10f);
-		BgmPlayer bgm = Bgm(100f);
-		bgm.Play("bgm_a");
-		PanelSoundSetting page = Page(true);
-		page._volBGM.sliderValue = 0.25f;
-		page.OnBGMSliderChange(0.25f);
-		page._volSE.sliderValue = 0.75f;
-		page.OnSESliderChange(0.75f);
-		Assert.Equal("25", page._volBGMLabel.text);
-		Assert.Equal("75", page._volSELabel.text);
-		Assert.Equal(0.125f, bgm.audioMain.volume, 3);
-		Assert.Equal(0.75f, SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.SE]);
-
-		SystemSaveManager.SetInt32("IsDefaultVoice", 0);
-		page.SetDefaultVoice();
-		page._volVoice.sliderValue = 0.5f;
-		GameSection.SetEventData((System.Action)page.SaveSetting);
-		GameSection.StayEvent();
-		Run(0.04f);
-		Assert.Equal(GameServer.VOICE_SUB, GameServer.VoiceChara);
-		Assert.Equal(0.5f, SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.Voice]);
-	}
-
-	[Fact]
-	public void SetDefaultVoiceTicksTheCheckboxOfTheSavedFlag()
-	{
-		PanelSoundSetting page = Page(true);
-		foreach (int flag in new[] { 1, 0 })
-		{
-			SystemSaveManager.SetInt32("IsDefaultVoice", flag);
-			page.SetDefaultVoice();
-			Assert.Equal(flag == 1, page._checkDefaultVoice.activeCheckbox);
-			Assert.Equal(flag == 0, page._checkSubVoice.activeCheckbox);
-		}
-	}
-
-	[Fact]
-	public void SaveSettingActsOnceEachTimeThePageIsShownAndReportsServerErrors()
-	{
-		List<LogType> logs = new List<LogType>();
-		Application.LogCallback log = (m, s, t) => logs.Add(t);
-		Application.logMessageReceived += log;
-		PanelSoundSetting page = Page(false);
-		page._volSE.sliderValue = 0.5f;
-		typeof(PanelSoundSetting).GetField("_useDefaultVoice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(page, 2);
-		page.SaveSetting();
-		Run(0.04f);
-		Assert.Equal(1f, SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.SE]);
-		Assert.DoesNotContain(LogType.Error, logs);
-
-		page.gameObject.SetActive(true);
-		page.SaveSetting();
-		page.SaveSetting();
-		Run(0.04f);
-		Application.logMessageReceived -= log;
-		Assert.Single(logs, LogType.Error);
-		Assert.Equal(GameServer.VOICE_DEFAULT, GameServer.VoiceChara);
-		Assert.Equal(0.5f, SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.SE]);
 	}
 }

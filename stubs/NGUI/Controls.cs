@@ -57,13 +57,35 @@ public class UICheckbox : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float sliderValue = 1f;
+	public GameObject eventReceiver;
+	public string functionName;
+	float mValue = 1f;
+
+	// A new value is sent with the function message to the receiver.
+	public float sliderValue
+	{
+		get { return mValue; }
+		set
+		{
+			if (mValue == value) return;
+			mValue = value;
+			if (eventReceiver != null) eventReceiver.SendMessage(functionName, value, SendMessageOptions.DontRequireReceiver);
+		}
+	}
 }
 
 public class UIInput : MonoBehaviour
 {
 	public string value = "";
 	public bool selected;
+	public GameObject eventReceiver;
+	public string functionName;
+
+	// The player's submit (Enter): sends the text with the function message to the receiver.
+	public void Submit()
+	{
+		if (eventReceiver != null) eventReceiver.SendMessage(functionName, value, SendMessageOptions.DontRequireReceiver);
+	}
 }
 
 public class UICamera : MonoBehaviour
