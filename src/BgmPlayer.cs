@@ -126,6 +126,7 @@ public class BgmPlayer : MonoBehaviour
 
 		_currentState = eState.PlayWait;
 		_stop = false;
+		_fadeRate = 0;
 		
 		if ( audioIntro.clip != null && mainClip != null )
 		{
@@ -270,13 +271,13 @@ public class BgmPlayer : MonoBehaviour
 			if ( audioMain.isPlaying || audioIntro.isPlaying )
 			{
 				if ( audioMain.isPlaying )
-					audioMain.volume += _fadeRate * Time.deltaTime;
+					audioMain.volume += _fadeRate * _userBGMVolume * 0.01f * Time.deltaTime;
 				else
 					audioIntro.volume += _fadeRate * Time.deltaTime;
 
 				// Both end checks read audioMain only; SetVolume then snaps to the target with the
 				// user scale applied, and a pending stop runs.
-				if ( _fadeRate < 0 && audioMain.volume <= _volumeTo )
+				if ( _fadeRate < 0 && audioMain.volume <= _volumeTo * _userBGMVolume * 0.01f )
 				{
 					_currentState = eState.Load;
 					SetVolume(_volumeTo);
@@ -287,7 +288,7 @@ public class BgmPlayer : MonoBehaviour
 					}
 				}
 				
-				if ( 0 < _fadeRate && _volumeTo <= audioMain.volume )
+				if ( 0 < _fadeRate && _volumeTo * _userBGMVolume * 0.01f <= audioMain.volume )
 				{
 					_currentState = eState.Play;
 					SetVolume(_volumeTo);

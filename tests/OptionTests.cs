@@ -302,6 +302,7 @@ public class OptionTests : GameTest, IDisposable
 		BgmPlayer bgm = new GameObject("Bgm").AddComponent<BgmPlayer>();
 		bgm.audioMain = bgm.gameObject.AddComponent<AudioSource>();
 		bgm.audioIntro = bgm.gameObject.AddComponent<AudioSource>();
+		bgm.SetUserBGMVolume(100f);
 		bgm.audioMain.clip = new AudioClip("bgm", 60f);
 		bgm.audioMain.Play();
 		EngineHost.AddResource(string.Format(ResourceName.VOICE_PATH, 1), new AudioClip("voice", 60f));

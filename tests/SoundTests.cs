@@ -104,20 +104,35 @@ public class SoundTests : GameTest
 		bgm.Play("bgm_a");
 		bgm.FadeOut(2f);
 		Assert.Equal(-0.25f, (float)Get(bgm, "_fadeRate"), 3);
-		Run(1f);
-		Assert.InRange(bgm.audioMain.volume, 0.1f, 0.2f);
-		Run(1f);
+		Run(1.5f);
+		Assert.InRange(bgm.audioMain.volume, 0.05f, 0.15f);
+		Run(0.6f);
 		Assert.Equal(0f, bgm.audioMain.volume);
 		Assert.True(bgm.audioMain.isPlaying);
 
 		bgm.FadeIn(1f, 0f, 0.5f);
-		Run(1.2f);
+		Run(0.9f);
+		Assert.InRange(bgm.audioMain.volume, 0.3f, 0.4f);
+		Run(0.3f);
 		Assert.Equal(0.4f, bgm.audioMain.volume, 3);
 
 		bgm.FadeOut(0f, true);
 		Run(1f);
 		Assert.Equal(0f, (float)Get(bgm, "_fadeRate"));
 		Assert.Equal(0.4f, bgm.audioMain.volume, 3);
+	}
+
+	[Fact]
+	public void ANewClipAfterAFadeOutStartsWithNoFadeRunning()
+	{
+		Clip("field", 10f);
+		BgmPlayer bgm = Bgm(100f);
+		bgm.Play("field");
+		controllerBGM.stop(true);
+		Run(1.2f);
+		bgm.Play("field", 0.6f, true);
+		Run(2f);
+		Assert.Equal(0.6f, bgm.audioMain.volume, 3);
 	}
 
 	[Fact]
@@ -143,8 +158,10 @@ public class SoundTests : GameTest
 		Clip(string.Format(ResourceName.UISE_PATH, 3), 0.5f);
 		Clip(string.Format(ResourceName.VOICE_PATH, 7), 2f);
 		SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.Voice] = 0.5f;
+		SoundManager.AudioSetting[(int)SoundManager.AUDIO_TYPE.SE] = 0.5f;
 		SoundManager.PlayOneShotUISE(3);
 		Assert.True(Camera.main.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0.5f, Camera.main.GetComponent<AudioSource>().oneShotVolume);
 
 		SoundManager.PlayVoice(7, 0.5f);
 		AudioSource voice = GameObject.Find("SoundManager").GetComponent<AudioSource>();

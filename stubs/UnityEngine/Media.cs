@@ -28,7 +28,9 @@ namespace UnityEngine
 			time = 0f;
 			this.delay = delay;
 		}
-		public void PlayOneShot(AudioClip clip, float volumeScale) { if (live && clip != null) oneShot = Mathf.Max(oneShot, clip.length); }
+		// As in Unity, a one-shot plays at volume times volumeScale; the last such volume is kept.
+		public float oneShotVolume { get; private set; }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { if (live && clip != null) { oneShot = Mathf.Max(oneShot, clip.length); oneShotVolume = volume * volumeScale; } }
 		public void Stop() { playing = paused = false; time = oneShot = 0f; }
 		public void Pause() => paused = true;
 		// Unity's playOnAwake: a clip set beforehand plays when the source is enabled.
