@@ -94,6 +94,7 @@ public class LoadingTransition : MonoBehaviour
 				//トランジション
 				_transitionAction();
 				
+				_counter = 0.0f;
 				_transitionState = TransitionState.FadeOut;
 			}
 			break;

@@ -177,6 +177,8 @@ public class SystemWindowTests : GameTest
 		Assert.Equal(0, acts);
 		Run(0.3f);
 		Assert.Equal(1, acts);
+		Run(0.3f);
+		Assert.InRange(lt._fader.alpha, 0.1f, 0.5f);
 		Run(1f);
 		Assert.Equal(1, acts);
 		Assert.Equal(0f, lt._fader.alpha);
