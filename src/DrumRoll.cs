@@ -163,7 +163,7 @@ public class DrumRoll : MonoBehaviour
 			SetTransform( defaultIndex );
 			
 			//Select強制発火
-			parentObject.SendMessage(funcName, drumRollItemList[defaultIndex].gameObject, SendMessageOptions.DontRequireReceiver);
+			parentObject.SendMessage(funcName, drumRollItemList[defaultIndex], SendMessageOptions.DontRequireReceiver);
 		}
 		
 		tween.onFinished.Add(new EventDelegate(delegate(){
@@ -256,7 +256,7 @@ public class DrumRoll : MonoBehaviour
 			SetTransform( snapIndex );
 		}
 		
-		parentObject.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
+		parentObject.SendMessage(funcName, item, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public void SetItemText(int idx, string txt)

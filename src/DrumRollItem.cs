@@ -22,7 +22,7 @@ public class DrumRollItem : MonoBehaviour
                 	  this.GetComponent<UIButton>().onClick, () =>
                 {
 					// DontRequireReceiver: a parent without that method raises no error.
-					parent.SendMessage(funcName, this.gameObject, SendMessageOptions.DontRequireReceiver);
+					parent.SendMessage(funcName, this, SendMessageOptions.DontRequireReceiver);
                 }
             );
 

@@ -16,13 +16,13 @@ public class PartyTests : GameTest
 	class Receiver : MonoBehaviour
 	{
 		public List<string> got = new List<string>();
-		void OnPick(GameObject row) { got.Add(row.name); }
+		void SelectParty(DrumRollItem row) { got.Add(row.name); }
 	}
 
 	// The picker as a scene wires it: root (tween) / Panel (clipped, draggable) / Grid (vertical).
 	static DrumRoll Drum(int defaultIndex, out Receiver rec, params string[] items)
 	{
-		rec = new GameObject("Parent").AddComponent<Receiver>();
+		rec = new GameObject("Parent", typeof(SeqParty)).AddComponent<Receiver>();
 		GameObject root = new GameObject("Drum"), panel = new GameObject("Panel"), grid = new GameObject("Grid");
 		panel.transform.parent = root.transform;
 		grid.transform.parent = panel.transform;
@@ -33,7 +33,7 @@ public class PartyTests : GameTest
 		drum.targetPanel = panel.AddComponent<UIDraggablePanel>();
 		drum.listGrid = grid.AddComponent<UIGrid>();
 		drum.listGrid.arrangement = UIGrid.Arrangement.Vertical;
-		drum.Initialize(items.ToList(), defaultIndex, rec.gameObject, "OnPick");
+		drum.Initialize(items.ToList(), defaultIndex, rec.gameObject, "SelectParty");
 		return drum;
 	}
 
