@@ -270,14 +270,15 @@ public class BgmPlayer : MonoBehaviour
 			// playing music
 			if ( audioMain.isPlaying || audioIntro.isPlaying )
 			{
+				float userScale = _userBGMVolume * 0.01f;
 				if ( audioMain.isPlaying )
-					audioMain.volume += _fadeRate * _userBGMVolume * 0.01f * Time.deltaTime;
+					audioMain.volume += _fadeRate * userScale * Time.deltaTime;
 				else
 					audioIntro.volume += _fadeRate * Time.deltaTime;
 
 				// Both end checks read audioMain only; SetVolume then snaps to the target with the
 				// user scale applied, and a pending stop runs.
-				if ( _fadeRate < 0 && audioMain.volume <= _volumeTo * _userBGMVolume * 0.01f )
+				if ( _fadeRate < 0 && audioMain.volume <= _volumeTo * userScale )
 				{
 					_currentState = eState.Load;
 					SetVolume(_volumeTo);
@@ -288,7 +289,7 @@ public class BgmPlayer : MonoBehaviour
 					}
 				}
 				
-				if ( 0 < _fadeRate && _volumeTo * _userBGMVolume * 0.01f <= audioMain.volume )
+				if ( 0 < _fadeRate && _volumeTo * userScale <= audioMain.volume )
 				{
 					_currentState = eState.Play;
 					SetVolume(_volumeTo);
