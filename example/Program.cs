@@ -7,26 +7,31 @@ using UnityEngine;
 
 static class Program
 {
+	// The frame loop at 30 frames a second for the given seconds of game time.
+	static void Run(int seconds)
+	{
+		const int fps = 30;
+		for (int frame = 0; frame < seconds * fps; frame++)
+			EngineHost.Step(1f / fps);
+	}
+
 	static void Main(string[] args)
 	{
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<AudioListener>();
-		const int fps = 30;
 		if (args.Length > 0 && args[0] == "option")
 		{
 			OptionScene.Load();
-			for (int frame = 0; frame < 3 * fps; frame++)
-				EngineHost.Step(1f / fps);
+			Run(3);
 			PanelOption option = UnityEngine.Object.FindObjectOfType<PanelOption>();
 			Console.WriteLine("Option menus shown: " + string.Join(", ", option._objMenus.Where(menu => menu.activeInHierarchy).Select(menu => menu.name)));
 			return;
 		}
 		new GameObject("AppInit").AddComponent<AppInit>();
 
-		for (int frame = 0; frame < 200 * fps; frame++)
-			EngineHost.Step(1f / fps);
+		Run(200);
 		Console.WriteLine("Game time: " + Time.time + " s, frames: " + Time.frameCount);
 		SystemWindow window = UnityEngine.Object.FindObjectOfType<SystemWindow>();
 		if (window != null)
