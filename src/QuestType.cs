@@ -9,7 +9,5 @@ public enum QuestType
 	Sub,
 	Event,
 	EventSub = 7,
-	Max = 7,
-	STORY,
-	EVENT
+	Max = 7
 }

@@ -103,12 +103,12 @@ public class SeqOption : MonoBehaviour
 		
 		public static void SetQuestClearEffect(QuestType type, int targetQuestID)
 		{
-			if (type == QuestType.STORY)
+			if (type == QuestType.Main)
 			{
 				WebAPI.Response.UserMapState info = MapTransition.UpdateData();
 				SeqOption._clearedScenario = (PanelScenario.ScenarioType)info.storyID; 
 			}
-			else if (type == QuestType.EVENT)
+			else if (type == QuestType.Event)
 			{
 				// この画面でEVENTシナリオは選択できない気がする
 			}
@@ -122,7 +122,7 @@ public class SeqOption : MonoBehaviour
 		public static void ShowSelectedQuest(QuestType type, int targetQuestID)
 		{
 			if (SeqOption._clearedScenario == PanelScenario.ScenarioType.None) return;
-			if (type == QuestType.STORY)
+			if (type == QuestType.Main)
 			{
 				// クエストクリアによって増えたシナリオからBottomが始まったら、false
 				GameSection.StayEvent();

@@ -472,18 +472,18 @@ public class OptionTests : GameTest, IDisposable
 	{
 		object Cleared() => Get(typeof(SeqOption), "_clearedScenario");
 		GameServer.StoryID = (int)PanelScenario.ScenarioType.Event;
-		SeqOption.SetQuestClearEffect(QuestType.STORY, 0);
+		SeqOption.SetQuestClearEffect(QuestType.Main, 0);
 		Assert.Equal(PanelScenario.ScenarioType.Event, Cleared());
 		bool stayed = false;
 		GameSection.SetEventData((Action)(() => stayed = true));
-		SeqOption.ShowSelectedQuest(QuestType.STORY, 0);
+		SeqOption.ShowSelectedQuest(QuestType.Main, 0);
 		Assert.True(stayed);
 		Assert.Equal(PanelScenario.ScenarioType.Event, Get(typeof(SeqOption), "_skipScenario"));
 		Assert.Equal(PanelScenario.ScenarioType.None, Cleared());
-		SeqOption.SetQuestClearEffect(QuestType.STORY, 0);
 		SeqOption.SetQuestClearEffect(QuestType.Main, 0);
+		SeqOption.SetQuestClearEffect(QuestType.Free, 0);
 		Assert.Equal(PanelScenario.ScenarioType.None, Cleared());
-		SeqOption.SetQuestClearEffect(QuestType.STORY, 0);
+		SeqOption.SetQuestClearEffect(QuestType.Main, 0);
 		SeqOption.ClearStaticValues();
 		Assert.Equal(PanelScenario.ScenarioType.None, Cleared());
 		Assert.Equal(PanelScenario.ScenarioType.None, Get(typeof(SeqOption), "_skipScenario"));
