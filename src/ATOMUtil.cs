@@ -1,10 +1,10 @@
 /*
  * Checks a reward at the Apollo service and reports the result to the caller through a dialog or
  * directly. CheckReward sends the FeliCa ID and JAN code with RequestYokinData; COMPLATE goes on
- * to request the reward and shows a dialog whether it succeeds or fails, Information_Alert shows
+ * to request the reward and shows the received or the error text, Information_Alert shows
  * the service's message, accepted or disabled information calls back true with no dialog, and any
- * other result shows the reward error. showDialog keeps the callback in a static field that the
- * dialog's button handler invokes.
+ * other result shows the reward error. Each dialog's button handler invokes the callback of the
+ * request that opened it.
  */
 using UnityEngine;
 using System;
@@ -14,8 +14,7 @@ using ApolloReward;
 public class ATOMUtil : MonoBehaviour {
 
 	/// <summary>
-	/// Static, so a second dialog opened before the first is answered replaces the callback, and
-	/// the first dialog's button then calls the newer one.
+	/// The callback of the latest dialog.
 	/// </summary>
 	static Action<bool> ProcessFinishedAct = null;
 
@@ -49,7 +48,7 @@ public class ATOMUtil : MonoBehaviour {
 							}
 							else
 							{
-								showDialog( dlg, callback, null );
+								showDialog( dlg, callback, CommonUtil.Format ( CommonStrings.SV_REWARD_RECEIVED ) );
 							}
 						});
 					break;
@@ -90,9 +89,9 @@ public class ATOMUtil : MonoBehaviour {
 			dlg = null;
 			
 			// ポップアップ実行
-			if( ProcessFinishedAct != null )
+			if( callback != null )
 			{
-				ProcessFinishedAct( b );
+				callback( b );
 			}
 		});
 	}

@@ -46,7 +46,7 @@ public class RewardAndUtilityTests : GameTest, IDisposable
 		List<bool> answers = new List<bool>();
 		PanelCommonDialog dlg = Dialog();
 		ATOMUtil.CheckReward(dlg, answers.Add);
-		Assert.Equal(Err, Shown());
+		Assert.Equal(CommonStrings.SV_REWARD_RECEIVED + "\n", Shown());
 		Assert.False(ApolloService.RequestReward(Jan));
 		Press("OK");
 		Assert.Equal(new[] { true }, answers);
@@ -72,7 +72,7 @@ public class RewardAndUtilityTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void APressUnloadsItsDialogAndHandsItsAnswerToTheLatestCallback()
+	public void APressUnloadsItsDialogAndHandsItsAnswerToItsOwnCallback()
 	{
 		Scan("0101", Jan, DP_RESULT.Information_Alert, "First", 0);
 		List<bool> first = new List<bool>(), second = new List<bool>();
@@ -82,8 +82,8 @@ public class RewardAndUtilityTests : GameTest, IDisposable
 		ATOMUtil.CheckReward(b, second.Add);
 		Press("Cancel");
 		Run(1f);
-		Assert.Empty(first);
-		Assert.Equal(new[] { false }, second);
+		Assert.Equal(new[] { false }, first);
+		Assert.Empty(second);
 		Assert.True(a == null && b != null);
 		Assert.Equal("Second\n", Shown());
 	}
