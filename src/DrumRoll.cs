@@ -166,10 +166,10 @@ public class DrumRoll : MonoBehaviour
 			parentObject.SendMessage(funcName, drumRollItemList[defaultIndex], SendMessageOptions.DontRequireReceiver);
 		}
 		
-		tween.onFinished.Add(new EventDelegate(delegate(){
+		EventDelegate.Set(tween.onFinished, delegate(){
 			// Snapping and clicks stay off until the bring-in tween ends.
 			enableFlag = true;
-		}));
+		});
 	}
 	
 	public void Dismiss(bool destroy)
@@ -182,7 +182,7 @@ public class DrumRoll : MonoBehaviour
 		tween.PlayForward();
 		
 		destroyFlag = destroy;
-		tween.onFinished.Add(new EventDelegate(TweenReceiver));
+		EventDelegate.Set(tween.onFinished, TweenReceiver);
 	}
 	
 	public void TweenReceiver()
@@ -233,7 +233,7 @@ public class DrumRoll : MonoBehaviour
 		targetTransform = drumRollItemList[index].transform;
 		// Row position to drag amount: index 0 gives 1.0, and each row moves it by cellSizeY over
 		// the grid range.
-		targetPanel.SetDragAmount(0.0f, 1.0f - (( cellSizeY*index )/( gridYMax - gridYMin )), true);
+		targetPanel.SetDragAmount(0.0f, 1.0f - (( cellSizeY*index )/( gridYMin - gridYMax )), true);
 	}
 	
 	// OnClickイベント用

@@ -104,6 +104,8 @@ public class PartyTests : GameTest
 		Assert.Equal("DrumRollItem_c", rec.got.Single());
 		drum.OnClickSelect(Row(drum, 1).gameObject);
 		Assert.Equal(atDefault, panel.localPosition);
+		drum.OnClickSelect(Row(drum, 0).gameObject);
+		Assert.InRange(atDefault.y, Math.Min(dragged.y, panel.localPosition.y), Math.Max(dragged.y, panel.localPosition.y));
 		drum.SetItemText(0, "z");
 		Assert.Equal("z", Row(drum, 0)._label.text);
 	}
@@ -120,6 +122,9 @@ public class PartyTests : GameTest
 		Layers(drum, 8);
 		drum.OnClickSelect(Row(drum, 1).gameObject);
 		Assert.Empty(rec.got);
+		drum.BringIn();
+		Run(1.2f);
+		Layers(drum, 24);
 		drum.Dismiss(true);
 		Assert.True(drum);
 		Run(1.2f);
