@@ -476,15 +476,17 @@ public partial class PartyManager
 		var saveDataParty = SaveDataManager.GetPartyList( partyIdx );
 		foreach( var member in _memberList[(int)CharacterType.Sub])
 		{
+			bool exclude = false;
 			for( int i=0; i<6; i++ )
 			{
 				// パーティセットNoの配列を回し、そのNoに対応するカードならリストから除外するためフラグを立てる
 				if( member._cardInfo.setsort != -1 && saveDataParty[i] == member._cardInfo.setsort )
 				{
-					subArray.Add( member );
+					exclude = true;
 					break;
 				}
 			}
+			if( !exclude ) subArray.Add( member );
 		}
 		_memberList[(int)CharacterType.Sub] = subArray;
 	}
@@ -526,7 +528,6 @@ public partial class PartyManager
 		// 無かった場合
 		if(_needRegistParty)
 		{
-			_memberList[(int)CharacterType.Party].Clear();
 			_memberList[(int)CharacterType.Party].AddRange(_memberList[(int)CharacterType.Sub]);
 			_memberList[(int)CharacterType.Sub].Clear();
 			_memberList[(int)CharacterType.Sub] = null;
@@ -681,13 +682,14 @@ public partial class PartyManager
 			
 			Comparer comparer = new Comparer( text+target, SortType.Rarity_High );
 			comparer.Sort( ref voiceActor );
-			foreach( var card in voiceActor ) org.Remove(card);
+			foreach( var card in voiceActor ) { org.Remove(card); header.Remove(card); }
 			org.InsertRange( 0, voiceActor );
 		}
 		
 		{
 			Comparer comparer = new Comparer( text+"非検索", SortType.Rarity_High );
 			comparer.Sort( ref header );
+			foreach( var card in header ) org.Remove(card);
 			org.InsertRange( 0, header );
 		}
 		
@@ -749,13 +751,14 @@ public partial class PartyManager
 			
 			Comparer comparer = new Comparer( text+target, SortType.Rarity_High );
 			comparer.Sort( ref voiceActor );
-			foreach( var card in voiceActor ) org.Remove(card);
+			foreach( var card in voiceActor ) { org.Remove(card); header.Remove(card); }
 			org.InsertRange( 0, voiceActor );
 		}
 		
 		{
 			Comparer comparer = new Comparer( text+"非検索", SortType.Rarity_High );
 			comparer.Sort( ref header );
+			foreach( var card in header ) org.Remove(card);
 			org.InsertRange( 0, header );
 		}
 		

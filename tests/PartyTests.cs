@@ -230,8 +230,8 @@ public class PartyTests : GameTest
 
 		pm.ResetMainPartyList(3);
 		Assert.True((bool)Get(pm, "_needRegistParty"));
-		Assert.Equal("s2,s3", Names(pm, CT.Party));
-		Assert.Equal("s2,s3", Names(pm, CT.Sub));
+		Assert.Equal("p6,p5,p4,p3,p2,p1,s2,s3", Names(pm, CT.Party));
+		Assert.Equal("p6,p5,p4,p3,p2,p1,s2,s3", Names(pm, CT.Sub));
 		pm.ClearChangedFlgParty();
 		Assert.False((bool)Get(pm, "_needRegistParty"));
 	}
