@@ -166,6 +166,7 @@ public partial class PanelOption : MonoBehaviour
 		if (!ret) {
 			// リクエストIDの発行に失敗
 			Debug.Log("[ReqNameChange]: リクエストID発行失敗");
+			_btnChangeName.isEnabled = true;
 			return;
 		}
 	}
