@@ -218,7 +218,7 @@ public partial class CardListItem : MonoBehaviour
 
 						if (isEnable) {
 								EventDelegate ed = new EventDelegate (this, "OnSelectLock");
-								_btnInfo.onClick.Add (ed);
+								EventDelegate.Add (_btnInfo.onClick, ed, false);
 						} else {
 								_btnInfo.onClick.Clear ();
 						}
@@ -245,9 +245,6 @@ public partial class CardListItem : MonoBehaviour
 
 		public void SetCardTex (bool show)
 		{
-				if (show) {
-						return;
-				}
 				_nullItemRoot.SetActive (show);
 		}
 

@@ -58,6 +58,7 @@ public class CardListTests : GameTest
 		PdCard card = Card(3, 1);
 		CardListItem item = Item(card);
 		item.SetLockState(true);
+		item.SetLockState(true);
 		Assert.Equal(Lock, item._lockIcon.spriteName);
 		Assert.Equal(Color.white, item._btnInfo.GetComponent<UISprite>().color);
 		item._nullLockIcon.SetActive(false);
@@ -111,10 +112,11 @@ public class CardListTests : GameTest
 		item.EnableItem();
 		Assert.True(item._nullCardItem.activeSelf);
 		item.HideItem();
-		item.SetCardTex(true);
-		Assert.True(!item._nullCardItem.activeSelf && item._nullItemRoot.activeSelf);
+		Assert.False(item._nullCardItem.activeSelf);
 		item.SetCardTex(false);
 		Assert.False(item._nullItemRoot.activeSelf);
+		item.SetCardTex(true);
+		Assert.True(item._nullItemRoot.activeSelf);
 	}
 
 	static PanelCardList CardList()
