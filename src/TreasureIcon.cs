@@ -12,6 +12,7 @@ public class TreasureIcon : MonoBehaviour
 	private bool		_moveIcon;		//!<	移動中フラグ
 
 	private float		_moveWaitTime;	//!<	移動開始までのウェイト
+	private Vector3		_targetPos;		//!<	移動先の座標
 
 
 	/// <summary>
@@ -79,6 +80,7 @@ public class TreasureIcon : MonoBehaviour
 		Vector3 direction = targetPos2d - vector;
 
 		_myTrans = transform;
+		_targetPos = targetPos2d;
 
 		// 移動にかかる時間を計算
 		_moveTimeMax = direction.normalized.magnitude * Config.TREASURE_GET_TIME;
@@ -108,7 +110,7 @@ public class TreasureIcon : MonoBehaviour
 		if ( _myTrans == null ) return;
 
 		// ターゲット座標
-		Vector3 target = Camera.main.ScreenToWorldPoint( Vector3.zero);
+		Vector3 target = _targetPos;
 
 		// 移動時間
 		_moveTime += Time.deltaTime;

@@ -61,7 +61,7 @@ public class TxtDamage : MonoBehaviour
 		_myTrans.localPosition = localpos;
 
 		// スケールを徐々に縮小
-		Vector3 size = Vector3.Lerp( UnityUtility.LocalScale( _myTrans.parent.lossyScale, Vector3.one), Config.TXT_DAMAGE_FINAL_SCALE, _counter / _dispTime );
+		Vector3 size = Vector3.Lerp( UnityUtility.LocalScale( _myTrans.parent.lossyScale, Vector3.one * _scale), Config.TXT_DAMAGE_FINAL_SCALE, _counter / _dispTime );
 		_myTrans.localScale = size;
 
 		// カウンタ加算

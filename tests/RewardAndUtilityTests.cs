@@ -112,7 +112,7 @@ public class RewardAndUtilityTests : GameTest, IDisposable
 		Assert.Equal(0.1f, go.transform.lossyScale.x, 4);
 		Run(0.45f, 0.1f);
 		Assert.Equal(24f, go.transform.localPosition.y, 3);
-		Assert.Equal(1.4f, go.transform.localScale.x, 3);
+		Assert.Equal(2.6f, go.transform.localScale.x, 3);
 		Run(0.75f, 0.1f);
 		Assert.True(go == null);
 	}
@@ -120,7 +120,7 @@ public class RewardAndUtilityTests : GameTest, IDisposable
 	[Theory]
 	[InlineData(true, "icon_treasure_gold")]
 	[InlineData(false, Config.TREASURE_DEFAULT_ICON)]
-	public void TreasureIconWaitsHiddenThenFliesToTheScreenOriginAndGoes(bool raid, string sprite)
+	public void TreasureIconWaitsHiddenThenFliesToItsTargetAndGoes(bool raid, string sprite)
 	{
 		GameObject go = new GameObject("TreasureIcon");
 		go.transform.parent = new GameObject("BattleGUI").transform;
@@ -136,10 +136,10 @@ public class RewardAndUtilityTests : GameTest, IDisposable
 		Assert.False(icon._iconSprite.enabled);
 		EngineHost.Step(0.1f);
 		Assert.True(icon._iconSprite.enabled && go.GetComponent<Animation>().isPlaying);
-		icon.MoveTo(Vector3.one);
-		Vector3 target = Camera.main.ScreenToWorldPoint(Vector3.zero);
+		Vector3 target = new Vector3(-6f, 2f, 0f);
+		icon.MoveTo(target);
 		Run(0.45f, 0.1f);
-		Assert.True(Vector3.Distance(go.transform.position, target) < Vector3.Distance(new Vector3(3f, 4f, 0f), target) - 1f);
+		Assert.True(Vector3.Distance(go.transform.position, target) < 1f);
 		Assert.InRange(go.transform.localScale.x, 0.55f, 0.58f);
 		Assert.True(go.transform.eulerAngles.z > 0f);
 		Run(0.45f, 0.1f);
