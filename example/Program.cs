@@ -1,5 +1,6 @@
 // The start: does the engine's part for the boot scene (a main camera and the AppInit object),
-// then runs the frame loop for 200 s of game time at 30 frames a second; the game's log is printed.
+// then runs the frame loop for 200 s of game time at 30 frames a second, telling AppInit after 2 s
+// that the logo's fade has ended, as the scene's logo does; the game's log is printed.
 // With the argument "option" it loads the option scene instead, runs it for 3 s and prints the menus shown.
 using System;
 using System.Linq;
@@ -29,9 +30,11 @@ static class Program
 			Console.WriteLine("Option menus shown: " + string.Join(", ", option._objMenus.Where(menu => menu.activeInHierarchy).Select(menu => menu.name)));
 			return;
 		}
-		new GameObject("AppInit").AddComponent<AppInit>();
+		AppInit app = new GameObject("AppInit").AddComponent<AppInit>();
 
-		Run(200);
+		Run(2);
+		app.DoneFadeLogo();
+		Run(198);
 		Console.WriteLine("Game time: " + Time.time + " s, frames: " + Time.frameCount);
 		SystemWindow window = UnityEngine.Object.FindObjectOfType<SystemWindow>();
 		if (window != null)

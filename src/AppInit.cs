@@ -414,7 +414,6 @@ public partial class AppInit : MonoBehaviour
 			if (File.Exists(masterdataBundlePath + "master.1")) File.Delete(masterdataBundlePath + "master.1");
 			if (File.Exists(masterdataBundlePath + "master")) File.Delete(masterdataBundlePath + "master");
 		}
-		checkAgreement();
 	}
 
 	void acl(bool res)

@@ -26,13 +26,15 @@ public class BootTests : GameTest, IDisposable
 	public void AppInitRunsFromAwakeToOnGameOnTheFrameLoop()
 	{
 		AppInit app = new GameObject("AppInit").AddComponent<AppInit>();
-		Assert.Equal("StartGame", Get(app, "_state").ToString());
 		Assert.Equal(30, Application.targetFrameRate);
+		Run(1f);
+		Assert.Equal("WaitInitialize", Get(app, "_state").ToString());
 
+		app.DoneFadeLogo();
 		Run(1f);
 		Assert.Equal("OnGame", Get(app, "_state").ToString());
 		Assert.Equal(UTLanguageType.Japanese, Localization.instance.currentLanguage);
-		Assert.InRange((float)Get(app, "_elapsedTime"), 0.9f, 1.1f);
+		Assert.InRange((float)Get(app, "_elapsedTime"), 0.8f, 0.95f);
 	}
 
 	[Theory]
@@ -49,8 +51,10 @@ public class BootTests : GameTest, IDisposable
 		SpgActivateHelper.Default.IsEnableOfflineMode = true;
 		AppInit app = Boot();
 		Assert.True(Directory.Exists(Application.persistentDataPath + "/master/bundle/"));
+		Assert.Null(GA.TrackerId);
+		app.DoneFadeLogo();
+		Run(0.2f);
 		Assert.Equal(tracker, GA.TrackerId);
-		Assert.Equal(maintenance ? "WaitInitialize" : "StartGame", State(app));
 		Assert.Equal(maintenance, SpgActivateHelper.Default.IsEnableOfflineMode);
 	}
 
@@ -66,7 +70,8 @@ public class BootTests : GameTest, IDisposable
 		AppInit.needSoftUpdate = soft;
 		AppInit app = Boot();
 		app.Brenches = brenches;
-		Run(0.1f);
+		app.DoneFadeLogo();
+		Run(0.2f);
 		Assert.Equal("OnGame", State(app));
 		Assert.Equal(expected, Localization.instance.currentLanguage);
 	}
@@ -76,9 +81,10 @@ public class BootTests : GameTest, IDisposable
 	{
 		AppInit app = Boot();
 		app._localization = new GameObject("Localization UI");
+		app.DoneFadeLogo();
 		Run(180f, 0.5f);
 		Assert.Null(Window());
-		Run(2f, 0.5f);
+		Run(3f, 0.5f);
 		Assert.Equal("Error_Title_TimeOut\nError_Desc_TimeOut\n", ((UILabel)Get(Window(), "_message")).text);
 		Assert.InRange((float)Get(app, "_elapsedTime"), 0f, 1f);
 		Assert.False(app._localization.activeSelf);
