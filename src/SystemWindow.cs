@@ -221,7 +221,8 @@ public class SystemWindow : MonoBehaviour
 		_decided = false;
 		
 		// No OK caption means no buttons: the base stops taking clicks and Execute runs after 3
-		// seconds, calling back true or destroying the window if there is no callback.
+		// seconds, calling back true or, if there is no callback, destroying the window, restoring
+		// input and showing the next queued request.
 		if( elem.okButton == null )
 		{
 			Debug.Log("elem.okButton == null");
@@ -282,7 +283,9 @@ public class SystemWindow : MonoBehaviour
 			}
 			else
 			{
+				EnableInput( true );
 				Destroy( gameObject );
+				CheckNextWindow( this );
 			}
 		}
 

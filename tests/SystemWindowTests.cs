@@ -78,6 +78,8 @@ public class SystemWindowTests : GameTest
 	public void WithoutOkCaptionNoButtonsAndExecuteAfterThreeSeconds(bool withCallback)
 	{
 		bool? got = null;
+		Collider modal = new GameObject("Button").AddComponent<BoxCollider>();
+		modal.transform.parent = new GameObject("BaseUI_Modal").transform;
 		SystemWindow.SetErrorWindow(withCallback ? ok => got = ok : null, "wait", null, null);
 		SystemWindow w = Win();
 		Assert.False(w._btnOK.gameObject.activeInHierarchy);
@@ -90,6 +92,8 @@ public class SystemWindowTests : GameTest
 		Run(0.2f);
 		Assert.Equal(withCallback ? true : null, got);
 		Assert.Equal(withCallback, (bool)w);
+		Assert.Equal(!withCallback, modal.enabled);
+		Assert.Equal(withCallback, OnShow);
 	}
 
 	[Fact]
