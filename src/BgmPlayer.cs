@@ -193,6 +193,7 @@ public class BgmPlayer : MonoBehaviour
 	public void Stop()
 	{
 		_currentState = eState.Stop;
+		_stop = false;
 		audioMain.Stop();
 		audioIntro.Stop();
 	}
@@ -214,8 +215,9 @@ public class BgmPlayer : MonoBehaviour
 	
 	void FadeOut( float sec, float volumeFrom, float volumeTo, bool stop )
 	{
-		// Fading 0.5 to 0 over 2 s gives -0.25 per second; a non-positive duration gives 0, and
-		// Update's end checks never match a zero rate.
+		// Fading 0.5 to 0 over 2 s gives -0.25 per second; a non-positive duration, or a volume
+		// already at the target, gives 0, which Update's end checks never match, so the target
+		// volume and a requested stop take effect at once.
 		if ( 0f < sec ) _fadeRate = ( volumeTo - volumeFrom ) / sec;
 		else			 _fadeRate = 0;
 
@@ -223,6 +225,12 @@ public class BgmPlayer : MonoBehaviour
 		_stop = stop;
 		
 		_currentState = eState.PlayWait;
+
+		if ( _fadeRate == 0 )
+		{
+			SetVolume( volumeTo );
+			if( _stop ) Stop();
+		}
 	}
 	
 	public void FadeIn( float sec )
@@ -239,7 +247,8 @@ public class BgmPlayer : MonoBehaviour
 	
 	public void FadeIn( float sec, float volumeFrom, float volumeTo )
 	{
-		SetVolume(volumeFrom);
+		// A non-positive duration starts at the target volume at once.
+		SetVolume( 0f < sec ? volumeFrom : volumeTo );
 		// Starts playback at the starting volume before the rate is set.
 		audioMain.Play();
 
@@ -299,6 +308,11 @@ public class BgmPlayer : MonoBehaviour
 						Stop();
 					}
 				}
+			}
+			else if ( _stop )
+			{
+				// Nothing left playing to fade out: the pending stop runs now.
+				Stop();
 			}
 			break;
 		}

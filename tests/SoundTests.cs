@@ -117,8 +117,10 @@ public class SoundTests : GameTest
 		Assert.Equal(0.4f, bgm.audioMain.volume, 3);
 
 		bgm.FadeOut(0f, true);
-		Run(1f);
-		Assert.Equal(0f, (float)Get(bgm, "_fadeRate"));
+		Assert.False(Playing(bgm));
+		bgm.Play("bgm_a", 0.5f, true);
+		Assert.True(Playing(bgm));
+		bgm.FadeIn(0f);
 		Assert.Equal(0.4f, bgm.audioMain.volume, 3);
 	}
 
@@ -148,8 +150,14 @@ public class SoundTests : GameTest
 		Assert.True(Playing(bgm));
 
 		bgm.Play("bgm_b", 0.5f, true);
+		Assert.NotSame(a, bgm.audioMain.clip);
+
+		controllerBGM.stop(false);
+		bgm.FadeOut(1f, true);
+		Run(0.1f);
+		bgm.PlayIntroLoop("", "bgm_a", 0.5f);
 		Assert.Same(a, bgm.audioMain.clip);
-		Assert.False(Playing(bgm));
+		Assert.True(Playing(bgm));
 	}
 
 	[Fact]
