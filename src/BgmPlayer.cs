@@ -279,15 +279,13 @@ public class BgmPlayer : MonoBehaviour
 			// playing music
 			if ( audioMain.isPlaying || audioIntro.isPlaying )
 			{
+				// Steps and end checks act on the source that is playing, main before intro; SetVolume
+				// then snaps audioMain to the target with the user scale applied, and a pending stop runs.
 				float userScale = _userBGMVolume * 0.01f;
-				if ( audioMain.isPlaying )
-					audioMain.volume += _fadeRate * userScale * Time.deltaTime;
-				else
-					audioIntro.volume += _fadeRate * Time.deltaTime;
+				AudioSource source = audioMain.isPlaying ? audioMain : audioIntro;
+				source.volume += _fadeRate * userScale * Time.deltaTime;
 
-				// Both end checks read audioMain only; SetVolume then snaps to the target with the
-				// user scale applied, and a pending stop runs.
-				if ( _fadeRate < 0 && audioMain.volume <= _volumeTo * userScale )
+				if ( _fadeRate < 0 && source.volume <= _volumeTo * userScale )
 				{
 					_currentState = eState.Load;
 					SetVolume(_volumeTo);
@@ -298,7 +296,7 @@ public class BgmPlayer : MonoBehaviour
 					}
 				}
 				
-				if ( 0 < _fadeRate && _volumeTo * userScale <= audioMain.volume )
+				if ( 0 < _fadeRate && _volumeTo * userScale <= source.volume )
 				{
 					_currentState = eState.Play;
 					SetVolume(_volumeTo);
