@@ -1,8 +1,9 @@
 /*
  * Gives every child renderer its own material copy so color changes affect only this object, and
- * SetColor puts one color on all of them. FadeStart records a duration, resets the timer and
- * applies the start color. Update counts elapsed time and destroys the object once 10 seconds have
- * passed.
+ * SetColor puts one color on all of them. FadeStart records a duration, the start and target colors
+ * and whether to destroy, resets the timer and applies the start color. Update counts elapsed time,
+ * moves the color from start to target over the duration, and destroys the object once 10 seconds
+ * have passed if FadeStart asked for it.
  */
 using UnityEngine;
 
@@ -16,6 +17,9 @@ public class FadeObject : MonoBehaviour
 	private float 	m_Time;			//演出時間カウント
 	private float 	m_TimeMax;		//演出時間
 	private float 	m_PreTime;		//前回のカウント時間
+	
+	private Color	m_StartColor;	//開始色
+	private Color	m_TargetColor;	//目標色
 	
 	private bool m_EndDestroy;
 
@@ -46,6 +50,8 @@ public class FadeObject : MonoBehaviour
 	{
 		m_TimeMax = time;
 		m_Time = 0;
+		m_StartColor = start;
+		m_TargetColor = target;
 		
 		SetColor(start);
 		
@@ -74,10 +80,15 @@ public class FadeObject : MonoBehaviour
 	void Update()
 	{
 		// 演出時間が10秒以上になった場合は、消す。
-		if(m_Time >= 10.0f)
+		if(m_EndDestroy && m_Time >= 10.0f)
 		{
 			GameObject.Destroy(gameObject);
 		}
 		m_Time += Time.deltaTime;
+		// 演出時間をかけて m_StartColor から m_TargetColor へ
+		if(m_TimeMax > 0)
+		{
+			SetColor(Color.Lerp(m_StartColor, m_TargetColor, m_Time / m_TimeMax));
+		}
 	}
 }

@@ -223,7 +223,7 @@ public class SystemWindowTests : GameTest
 	}
 
 	[Fact]
-	public void FadeObjectColoursItsOwnMaterialsAndDiesAfterTenSeconds()
+	public void FadeObjectFadesItsOwnMaterialsAndDiesAfterTenSecondsWhenAsked()
 	{
 		Material shared = new Material((Shader)null);
 		GameObject go = new GameObject("Fade");
@@ -243,10 +243,17 @@ public class SystemWindowTests : GameTest
 		Assert.Equal(new Vector3(1f, 2f, 5f), go.transform.localPosition);
 
 		Run(5f);
-		fade.FadeStart(1f, Color.red, Color.white, true);
+		fade.FadeStart(1f, Color.red, Color.white, false);
 		Assert.NotSame(rs[0].sharedMaterial, rs[1].sharedMaterial);
 		Assert.All(rs, r => Assert.Equal(Color.red, r.sharedMaterial.color));
 		Assert.Equal(Color.white, shared.color);
+		Run(0.5f);
+		Assert.InRange(rs[0].sharedMaterial.color.g, 0.4f, 0.6f);
+		Run(11f);
+		Assert.All(rs, r => Assert.Equal(Color.white, r.sharedMaterial.color));
+		Assert.True(fade);
+
+		fade.FadeStart(1f, Color.red, Color.white, true);
 		Run(9.9f);
 		Assert.True(fade);
 		Run(0.3f);
