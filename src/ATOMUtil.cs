@@ -13,11 +13,6 @@ using ApolloReward;
 
 public class ATOMUtil : MonoBehaviour {
 
-	/// <summary>
-	/// The callback of the latest dialog.
-	/// </summary>
-	static Action<bool> ProcessFinishedAct = null;
-
 	public static void CheckReward( PanelCommonDialog dlg, Action<bool> callback )
 	{
 		AppMain.Instance.ApolloDirector.RequestYokinData ( 
@@ -75,8 +70,6 @@ public class ATOMUtil : MonoBehaviour {
 		if( msg == null || msg.Length == 0 ) { msg = CommonUtil.Format ( CommonStrings.SV_ERR_REWARD ); }
 
 		Debug.Log ( "Msg:" + msg );
-
-		ProcessFinishedAct = callback;
 		
 		// Two-button dialog; the bool passed to the handler tells which button was pressed.
 		dlg.show ( PanelCommonDialog.EImageType.TRANSFER_INFO_ALERT, 
