@@ -84,9 +84,10 @@ public class FadeObject : MonoBehaviour
 		{
 			GameObject.Destroy(gameObject);
 		}
+		// 演出時間をかけて m_StartColor から m_TargetColor へ (演出時間を過ぎたフレームで目標色になる)
+		bool fading = m_Time < m_TimeMax;
 		m_Time += Time.deltaTime;
-		// 演出時間をかけて m_StartColor から m_TargetColor へ
-		if(m_TimeMax > 0)
+		if(fading)
 		{
 			SetColor(Color.Lerp(m_StartColor, m_TargetColor, m_Time / m_TimeMax));
 		}
