@@ -101,7 +101,7 @@ public partial class AppInit : MonoBehaviour
 
 	private void SetRecoverNotification(int refillTime, RecoverNotify mode) {
 
-		UTLanguageType currLg = (UTLanguageType)Localization.instance.currentLanguage;
+		UTLanguageType currLg = Localization.instance.currentLanguage;
 		switch (currLg) {
 		case UTLanguageType.Korean:
 		case UTLanguageType.TraditionalChinese:
