@@ -121,7 +121,7 @@ public class SystemWindow : MonoBehaviour
 		//ウィンドウサイズ変更
 		if(_base.transform.localScale.y - height < minY)
 		{
-			_base.transform.localScale = new Vector3( _base.transform.localScale.x, height+(int)minY, 0f );
+			_base.transform.localScale = new Vector3( _base.transform.localScale.x, height+minY, 0f );
 		}
 	}
 
