@@ -134,9 +134,9 @@ public class StatusGage : MonoBehaviour
 
 										// スプライトの拡大、縮小
 										Vector3 scale = Vector3.Lerp( Vector3.one * _jemDefScale, Vector3.one * ( _jemDefScale * 1.2f ), _jemCounter );
-										Vector3 scale2 = Vector3.Lerp(							  Vector3.one, Vector3.one * 1.2f, _jemCounter );
+										Vector3 frameScale = Vector3.Lerp(							  Vector3.one, Vector3.one * 1.2f, _jemCounter );
 										_nullJem.transform.localScale = scale;
-										_sprFrame.transform.localScale = scale2;
+										_sprFrame.transform.localScale = frameScale;
 										// スプライトの色
 										Color iconColor = _sprJem.color;
 										Color frameColor = _sprFrame.color;
