@@ -76,8 +76,7 @@ public class TreasureIcon : MonoBehaviour
 	public void MoveTo( Vector3 targetPos2d )
 	{
 		// 移動方向を計算
-		Vector3 vector = Camera.main.ScreenToWorldPoint( Vector3.zero);
-		Vector3 direction = targetPos2d - vector;
+		Vector3 direction = targetPos2d - Camera.main.ScreenToWorldPoint( Vector3.zero);
 
 		_myTrans = transform;
 		_targetPos = targetPos2d;
