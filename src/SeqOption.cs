@@ -166,7 +166,7 @@ public class SeqOption : MonoBehaviour
 						// skip check後
 						PanelSkip panelSkip = GameSection.GetEventData () as PanelSkip;
 
-						System.Action action3 = delegate {
+						System.Action backToTop = delegate {
 								switch (_skipScenario) {
 								case PanelScenario.ScenarioType.MainPart:
 										_panelBook.PlayFillPage (delegate {
@@ -184,25 +184,25 @@ public class SeqOption : MonoBehaviour
 								// skip済なら即シナリオTOPへ
 								if (_panelBook != null && _panelBook.IsFlipping) {
 										_panelBook.SetFinishCallback (delegate {
-												action3 ();
+												backToTop ();
 										});
 								} else {
-										action3 ();
+										backToTop ();
 								}
 						} else {
 								// skip未済なら特殊シナリオを閲覧して戻る
-								System.Action action1 = delegate {
+								System.Action onSkipError = delegate {
 										// 正常に動作すれば、ここは通らない予定
-										action3 ();
+										backToTop ();
 								};
-								System.Action action2 = delegate {
+								System.Action finishSkip = delegate {
 										//スキップ完了
 										eventState.skipFlag = true;
 										panelSkip.SendSetScenarioCallback (eventState, true,
-					                                action1,
-					                                action3);
+					                                onSkipError,
+					                                backToTop);
 								};
-								action2 ();
+								finishSkip ();
 						}
 				};
 
