@@ -783,14 +783,14 @@ public partial class PartyManager
 		{// 副
 			switch( sortListType )
 			{
-			case eSortListType.kVoiceActor:      this.sort_voice_actor(      ref org, (int)partyIdx );break;
-			case eSortListType.kGraphicDesigner: this.sort_graphic_designer( ref org, (int)partyIdx );break;
+			case eSortListType.kVoiceActor:      this.sort_voice_actor(      ref org, partyIdx );break;
+			case eSortListType.kGraphicDesigner: this.sort_graphic_designer( ref org, partyIdx );break;
 			case eSortListType.kAbilityType:
 				{
-					_sortAbilityTypeList[0] = _sortTypeTxt[(int)_cardSortType[(int)partyIdx]];
+					_sortAbilityTypeList[0] = _sortTypeTxt[(int)_cardSortType[partyIdx]];
 					if( _cardSortType[7] != SortType.Max )
 					{
-						sortAbilityByJobOrParty( ref org, (int)partyIdx );
+						sortAbilityByJobOrParty( ref org, partyIdx );
 					}
 				}
 				break;
