@@ -477,7 +477,7 @@ public partial class PartyManager
 		foreach( var member in _memberList[(int)CharacterType.Sub])
 		{
 			bool exclude = false;
-			for( int i=0; i<6; i++ )
+			for( int i=0; i<PartyUtil.kNormalSlotNum; i++ )
 			{
 				// パーティセットNoの配列を回し、そのNoに対応するカードならリストから除外するためフラグを立てる
 				if( member._cardInfo.setsort != -1 && saveDataParty[i] == member._cardInfo.setsort )
