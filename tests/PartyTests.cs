@@ -1,4 +1,4 @@
-// Issue 6: the drum-roll picker, the save data, PartyManager and SeqParty.
+// Tests of the drum-roll picker, the save data, PartyManager and SeqParty.
 using System;
 using System.Collections.Generic;
 using System.IO;
