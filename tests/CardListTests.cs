@@ -195,7 +195,7 @@ public class CardListTests : GameTest
 		PanelPartyList p = PartyList();
 		p.CreatePartyList(0);
 		CardListItem[] items = Items(p);
-		Assert.Equal(Enumerable.Range(0, 6).Select(i => "Player(" + i + ")"), items.Select(i => i.name));
+		Assert.Equal(Enumerable.Range(0, PartyUtil.kNormalSlotNum).Select(i => "Player(" + i + ")"), items.Select(i => i.name));
 		Assert.All(p._nullPartyItem, g => Assert.False(g.activeSelf));
 		Assert.All(items, i => Assert.Equal(ResourceName.CardTopFrame_Main, i._cardFrameTop.spriteName));
 		Assert.Equal(new[] { true, false, true, false, false, true }, items.Select(i => i._nullCardItem.activeSelf));
