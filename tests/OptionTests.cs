@@ -10,7 +10,6 @@ using Xunit;
 public class OptionTests : GameTest, IDisposable
 {
 	static readonly string Host = GameServer.Host;
-	static readonly string[] Menus = { "Scenario", "CharaList", "ItemList", "SoundSetting", "NameChange", "WebLink", "OfficialWeb", "CS_Service", "Download", "ChangeAccount", "Title", "IssueID", "Top" };
 	GameObject _root;
 	SeqOption _seq;
 	PanelOption _opt;
